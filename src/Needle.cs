@@ -1,0 +1,421 @@
+using System.Collections.Generic;
+using Utils = needle.Utils;
+using System.Resources;
+using System.Collections;
+using RibbonStyle = needle.UI.Controls.RibbonStyle;
+using neApointments = needle.Appointments;
+using needle.UI.Controls.Day;
+using needle.UI.Controls.Year;
+using needle.UI.Controls.Month;
+using System;
+using System.Windows.Forms;
+using System.Diagnostics;
+using System.Threading;
+using Db4objects.Db4o;
+using Db4objects.Db4o.Query;
+using needle.Services.astra.Db4o.WindowsForms;
+
+using Appointments = needle.Appointments;
+using SistemaDoctor = needle.Appointments;
+using Security = needle.UI.Security;
+
+using LinkTextBox = needle.UI.Controls.TextBox.LinkTextBox;
+using needle.UI.Controls.TextBox;
+using SO_Win32_Process = needle.UI.Security.SO_Win32_Process;
+using needle.UI.Controls.Editor;
+using needle.Services.astra.Db4o;
+using needle.Agenda;
+using needle.Services.CG.Logging;
+using needle.Services.CG.Public;
+using needle.Services.CG.Security;
+using ms = needle.Constants.MessageSeverity;
+
+namespace needle.UI
+
+{
+    public partial class Needle : Form
+
+    {
+        /// <summary>
+        /// The parameterless Random is seeded from the system tick count. Two instances created
+        /// within the same tick produce the same sequence.
+        /// </summary>
+        Random _random = new Random();
+        private needle.UI.Controls.Magic.Menu.MenuControl MenuControlNeedle;
+        /// <summary>
+        /// A per-instance public field; it is not static.
+        /// </summary>
+        public bool _bool_static_FullScreen = false;
+
+        /// <summary>
+        /// Wires the form's own Load and Closed events. Startup runs in NeedleLoad and shutdown
+        /// runs in NeedleQuit.
+        /// </summary>
+        public Needle()
+        {
+            this.InitializeComponent();
+
+            Load += new EventHandler(this.NeedleLoad);
+            Closed += new EventHandler(this.NeedleClosed);
+
+        }
+
+        /// <summary>
+        /// Runs the parameterless constructor first, so InitializeComponent and the event wiring
+        /// are done before the splash is handled.
+        /// </summary>
+        public Needle(Splash splash)
+            : this()
+        {
+            // Blocks the calling thread for 2000 ms. The splash stays on screen for at least that
+            // long, then this constructor closes it.
+            System.Threading.Thread.Sleep(2000);
+            splash.Close();
+        }
+
+        ~Needle()
+        {
+
+        }
+
+        /// <summary>
+        /// Standard dispose pattern. The designer components are released only when disposing is
+        /// true, because a finalizer call must not touch other managed objects.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Returns true only when the dialog ends with OK and SecurityManager accepts the user name
+        /// and password. Cancelling the dialog returns false without a message. Only rejected
+        /// credentials show the error box.
+        /// </summary>
+        bool Login()
+        {
+            needle.UI.Security.Login var_login = new needle.UI.Security.Login();
+            if (DialogResult.OK != var_login.ShowDialog(this))
+                return false;
+            if (!SingletonBase<SecurityManager>.Default.Login(var_login.UserName, var_login.Password))
+            {
+                needle.UI.Controls.Flat.Windows.Forms.MessageBox.Show("Autentificación de credenciales erroneo !.", styleGuideNeedle);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Step order: NeedleOpen, then the optional login, then NeedleInit, NeedleCalendar and
+        /// NeedleSetup, then the calendar date, then Show. Login is asked for only when
+        /// Define.Options.Secure is set, and it comes after NeedleOpen.
+        /// </summary>
+        void NeedleLoad(object sender, EventArgs e)
+        {
+            // If any step throws, the steps after it are skipped. Only the exception message is
+            // written, to the debug output, and the exception goes no further.
+            try
+            {
+                NeedleOpen();
+
+                if (Define.Options.Secure)
+                    if (!Login())
+                        Close();
+
+                NeedleInit();
+
+                NeedleCalendar();
+
+                NeedleSetup();
+
+                // Date strips the time part, so the picker is set to midnight of today's date.
+                dateTimePickerCalendarDate.Value = DateTime.Now.Date;
+
+                Show();
+            }
+
+            catch (Exception ex)
+            {
+                Debug.Write(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Every close of the form goes through NeedleQuit.
+        /// </summary>
+        private void NeedleClosed(object sender, EventArgs e)
+        {
+            NeedleQuit();
+        }
+
+        public void NeedleCached()
+        {
+
+        }
+
+        private Controls.Magic.Menu.MenuCommand _static_menuCommandStorage;
+
+        public Controls.Flat.Windows.Docking.Content[] _static_VisibleContent;
+
+
+        private Controls.Flat.Windows.Docking.DockingManager DockingManagerNeedle;
+        private Controls.Flat.Windows.Docking.WindowContent WindowContentProperties;
+        private Controls.Flat.Windows.Forms.TabControl tabControlNeedle;
+        private Controls.Flat.Windows.Forms.TabPage tabPageCalendarAppointment;
+        private Controls.Flat.Windows.Forms.TabPage tabPageAppointments;
+        private Controls.Flat.Windows.Forms.TabPage tabPageAppointmentsQuery;
+        private Controls.Flat.Windows.Forms.TabPage tabPageAppointment;
+
+
+
+        /// <summary>
+        /// Returns before applying a style when Foreground.Instance reports true for this product
+        /// name.
+        /// </summary>
+        private void NeedleShown(object sender, EventArgs e)
+        {
+
+            if (Foreground.Instance(System.Windows.Forms.Application.ProductName))
+                return;
+
+            // The style is applied by its enum member name. Enum.GetName returns null when
+            // Define.Options.Style is not a defined member of enumStyleLayout.
+            this.SetStyle(Enum.GetName(typeof(enumStyleLayout), Define.Options.Style));
+
+        }
+
+
+
+        private Controls.Magic.Menu.MenuCommand static_menuCommandTabs;
+        private Controls.Flat.Windows.Forms.TabPage tabPagePatientsQuery;
+        private Controls.Flat.Windows.Docking.Content ContentProperties;
+        private Controls.Flat.Windows.Forms.TabPage tabPagePatient;
+
+
+
+
+
+        protected StatusBar StatusBarNeedle;
+        protected StatusBarPanel StatusBarNeedlePanel;
+        /// <summary>
+        /// Excel Interop application object. It is a COM object, so its lifetime is managed through
+        /// COM rather than by the garbage collector alone.
+        /// </summary>
+        private Microsoft.Office.Interop.Excel.Application NeedleExcelDocument;
+
+
+
+
+
+        bool _static_updatingAppointmentsPaging;
+        bool _static_updatingPatientsPaging;
+
+
+
+
+
+
+
+        /// <summary>
+        /// Static, so one handler is shared by every Needle instance rather than held per form.
+        /// </summary>
+        static EventHandler sharedEventHandler;
+        /// <summary>
+        /// db4o object container used as this form's client handle.
+        /// </summary>
+        private IObjectContainer client;
+
+        /// <summary>
+        /// Typed on the IAppointment and IPatient interfaces, so the lists hold whatever
+        /// implementations the container returns for those interfaces.
+        /// </summary>
+        private Db4oBindingList<Appointments.IAppointment> bindingListAppointments;
+        private Db4oBindingList<Appointments.IPatient> bindingListPatients;
+
+
+        private System.Windows.Forms.ImageList ImageListNeedle;
+        protected Controls.ImageListPopup imageListPopupAppointment;
+        protected Controls.ImageListPopup imageListPopupAppointments;
+        private ImageList imageListAction;
+        private TextEditorControl textEditPatient;
+        private TextEditorControl textEditAppointment;
+
+        private Controls.Month.MonthCalendar monthCalendarAppointment;
+        private DayCalendar dayCalendarAppointments;
+        private Controls.RibbonStyle.RibbonButton ribbonButtonReload;
+        private PropertyGrid propertyGrid;
+
+        private ProgressBar progressBarAppointments;
+
+        private Controls.RibbonStyle.TabPanel tabPanelCalendar;
+        private Controls.RibbonStyle.RibbonPanel ribbonPanelCalendar;
+        private Controls.RibbonStyle.TabPanel tabPanelFieldsCalendar;
+
+
+
+        private Controls.RibbonStyle.TabPanel tabPanelAppointment;
+
+
+        private System.Windows.Forms.ImageList imageMenuAction;
+
+
+        private Controls.RibbonStyle.TabPanel tabPanelAppointmentsQuery;
+
+        private Controls.RibbonStyle.RibbonPanel ribbonPanelAppointmentsQuery;
+
+        private Controls.RibbonStyle.TabPanel tabPanelFieldsQuery;
+        private NumericUpDown numericUpDownPageCountAppointments;
+        private NumericUpDown numericUpDownPageAppointments;
+        private NumericUpDown numericUpDownPageSizeAppointments;
+        private Controls.TextBox.PromptedTextBox promptedTextBoxAppointmentsSearch;
+
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuAppointmentButtonSearch;
+        private Controls.NotifyIconEx notifyIconEX;
+        private Controls.Flat.Windows.Forms.StyleGuide styleGuideNeedle;
+        private Controls.Flat.Windows.Forms.Label labelPage;
+        private Controls.Flat.Windows.Forms.CheckBox checkBoxLocked;
+        private Controls.Flat.Windows.Forms.Label labelPhone;
+        private Controls.Flat.Windows.Forms.Label labelName;
+
+        private Controls.Flat.Windows.Forms.TextBox textBoxPhone;
+
+        private Controls.Flat.Windows.Forms.Label labelNif;
+
+        private DataGridView dataGridViewAppointments;
+
+        private Controls.Flat.Windows.Forms.DatePicker datePickerBorn;
+
+
+        private Controls.Flat.Windows.Forms.Label labelDireccion;
+
+        private Controls.Flat.Windows.Forms.Label labelBorn;
+        private Controls.Flat.Windows.Forms.TextBox textBoxDireccion;
+
+        private Controls.Flat.Windows.Forms.Label labelWork;
+        private Controls.Flat.Windows.Forms.TextBox textBoxWork;
+
+
+        private neApointments.IAppointment appointment;
+
+        private IList<neApointments.IAppointment> appointments;
+
+
+        private Controls.TextBox.LinkTextBox linkTextBoxName;
+        private Controls.RibbonStyle.TabPanel tabPanelProperties;
+
+        private Controls.RibbonStyle.RibbonPanel ribbonPanelProperties;
+        private Controls.RibbonStyle.TabPanel tabPanelFieldsProperties;
+        private Controls.Flat.Windows.Forms.CheckBox checkBoxInvoice;
+        private PictureBox pictureBoxCalendar;
+        private Controls.RibbonStyle.RibbonPanel ribbonPanelAppointmentText;
+
+        private neApointments.IPatient patient;
+
+
+        private Controls.Flat.Windows.Forms.TextBox textBoxName;
+        private Controls.TextBox.LinkTextBox linkTextBoxCODE;
+
+        private Controls.Flat.Windows.Forms.TextBox textBoxCODE;
+
+
+
+        private Controls.Flat.Windows.Forms.CheckBox checkBoxReceive;
+
+        private Controls.RibbonStyle.TabPanel tabPanelAppointments;
+
+        private Controls.RibbonStyle.RibbonPanel ribbonPanelAppointments;
+        private Controls.RibbonStyle.TabPanel tabPanelPatientsQuery;
+        private Controls.RibbonStyle.TabPanel tabPanelFieldsAppointments;
+        private Controls.RibbonStyle.RibbonPanel ribbonPanelPatients;
+        private DataGridView dataGridViewPatients;
+
+        private Controls.RibbonStyle.TabPanel tabPanelFieldsPatients;
+        private Controls.Flat.Windows.Forms.CheckBox checkBoxLockedQuery;
+
+        private Controls.Flat.Windows.Forms.CheckBox checkBoxInvoiceQuery;
+
+        private Controls.Flat.Windows.Forms.CheckBox checkBoxReceiveQuery;
+
+
+        private Controls.Flat.Windows.Forms.Label labelCode;
+
+
+
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonPatientSearch;
+
+        private NumericUpDown numericUpDownPageCountPatients;
+        private NumericUpDown numericUpDownPagePatients;
+
+        private NumericUpDown numericUpDownPageSizePatients;
+
+        private Controls.Flat.Windows.Forms.Label labelPatientsPage;
+
+        private Controls.Flat.Windows.Forms.Label labelCita;
+
+
+        private Controls.TextBox.PromptedTextBox promptedTextBoxPatientsSearch;
+
+        private PictureBox pictureBoxAppointment;
+        private PictureBox pictureBoxAppointments;
+
+        private Controls.Flat.Windows.Forms.DatePicker dateTimePickerCalendarDate;
+        private PictureBox pictureBoxPatient;
+
+        private Controls.RibbonStyle.RibbonPanel ribbonPanelPatientText;
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonPatientSave;
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonPatientAppointmentsEdit;
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonAppointmentSave;
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonAppointmentPatientEdit;
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonPatientText;
+
+
+        private Controls.Flat.Windows.Forms.DatePicker datePickerQueryAppointments;
+
+        private DataGridView dataGridViewAppointmentsPatient;
+
+
+        private Controls.RibbonStyle.TabPanel tabPanelPatient;
+
+
+        private System.ComponentModel.IContainer components;
+
+        private IList<neApointments.IPatient> patients;
+
+
+
+
+
+        private Controls.TextBox.PromptedTextBox promptedTextBoxPatientsCODE;
+
+        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnAppointmentsPatientQueryID;
+        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnAppointmentsPatientQuerySubject;
+        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnAppointmentsPatientQueryDate;
+        private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumnAppointmentsPatienReceiveColumn;
+        private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumnAppointmentsPatientInvoiceColumn;
+        private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumnAppointmentsPatienLockedColumn;
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonPatientNew;
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonPatientEdit;
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonAppointmentNew;
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonAppointmentEdit;
+        private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonAppointmentsSave;
+        private Controls.RibbonStyle.TabPanel tabPanelFieldsPatient;
+        private Controls.RibbonStyle.TabPanel tabPanelFieldsAppointment;
+        private DataGridViewTextBoxColumn AppointmentIDColumn;
+        private DataGridViewImageColumn AppointmentImageColumn;
+        private DataGridViewTextBoxColumn AppointmentSubjectColumn;
+        private DataGridViewComboBoxColumn AppointmentPatientColumn;
+        private DataGridViewTextBoxColumn AppointmentPatientNameColumn;
+        private DataGridViewTextBoxColumn AppointmentDateColumn;
+        private DataGridViewCheckBoxColumn AppointmentReceiveColumn;
+        private DataGridViewCheckBoxColumn AppointmentInvoiceColumn;
+        private DataGridViewCheckBoxColumn AppointmentLockedColumn;
+        private DataGridViewTextBoxColumn PatientIDColumn;
+        private DataGridViewTextBoxColumn PatientNameColumn;
+        private DataGridViewTextBoxColumn PatientPhoneColumn;
+    }
+
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Windows.Forms;
+using Db4objects.Db4o;
+using Db4objects.Db4o.Query;
+using needle.Mail;
+using needle.Appointments;
+using needle.Services;
+using needle.Services.bradaza.Collections;
+using needle.UI.Controls;
+using needle.UI.Controls.Editor.Document;
+
+namespace needle.UI
+{
+    public partial class Needle
+    {
+        /// <summary>
+        /// Patient paging handlers mirror the appointment ones and use the
+        /// _static_updatingPatientsPaging guard. Only the page-size handler checks for a null
+        /// binding list.
+        /// </summary>
+        private void pageSizePatients_ValueChanged(object sender, EventArgs e) {
+            if (bindingListPatients == null)
+                return;
+            if (_static_updatingPatientsPaging)
+                return;
+            ((IPaging)bindingListPatients.PagingList).PageSize = (int)numericUpDownPageSizePatients.Value;
+        }
+        /// <summary>
+        /// Converts the 1-based spinner value to the 0-based page index.
+        /// </summary>
+        private void pagePatients_ValueChanged(object sender, EventArgs e) {
+            if (_static_updatingPatientsPaging)
+                return;
+            ((IPaging)bindingListPatients.PagingList).Page = (int) numericUpDownPagePatients.Value - 1;
+        }
+        private void pageCountPatients_ValueChanged(object sender, EventArgs e) {
+            if (_static_updatingPatientsPaging)
+                return;
+            ((IPaging)bindingListPatients.PagingList).PageCount = (int)numericUpDownPageCountPatients.Value;
+        }
+    }
+}

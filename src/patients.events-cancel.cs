@@ -1,0 +1,14 @@
+using Db4objects.Db4o;
+using Db4objects.Db4o.Query;
+using needle.Mail;
+using needle.Appointments;
+using needle.Services;
+using needle.UI.Controls;
+using needle.UI.Controls.Editor.Document;
+
+namespace needle.UI
+{
+    public partial class Needle
+    {
+    }
+}
