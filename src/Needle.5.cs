@@ -7,12 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using needle.Appointments;
-using needle.Expenses;
-using needle.Ext;
-using needle.Money;
-using needle.Notation;
-using needle.Windows;
-using needle.Windows.Reflection;
 
 using needle.UI;
 using needle.UI.Controls;
@@ -41,30 +35,6 @@ namespace needle.UI
     {
 
         #region Properties
-
-        public IAppointment Appointment
-        {
-            get { return appointment; }
-            set { appointment = value; }
-        }
-
-        public IList<IAppointment> Appointments
-        {
-            get;
-            set;
-        }
-
-        public IPatient Patient
-        {
-            get { return patient; }
-            set { patient = value; }
-        }
-
-        IList<IPatient> Patients
-        {
-            get;
-            set;
-        }
 
         #endregion
 

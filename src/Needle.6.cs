@@ -383,6 +383,7 @@ namespace needle.UI
 			MenuCommand mc0 = new MenuCommand("&Consulta");
 			MenuCommand mc1 = new MenuCommand("&Citas");
 			MenuCommand mc2 = new MenuCommand("&Pacientes");
+			MenuCommand mc3 = new MenuCommand("&Avanzado");
 			MenuCommand mc4 = new MenuCommand("&Edición");
 			MenuCommand mc9 = new MenuCommand("&Ayuda");
 			
@@ -392,7 +393,7 @@ namespace needle.UI
 
 			// Add your own set of commands to the menu
 			MenuControlNeedle.MenuCommands.AddRange(new MenuCommand[]{
-				mc0, mc1, mc2, mc4, mc9});
+				mc0, mc1, mc2, mc3, mc4, mc9});
 				
 			// The submenus are filled only after their parents are in the bar, and each builder
 			// adds its items to the command it is given.
@@ -401,6 +402,8 @@ namespace needle.UI
 			MenuCreateAppointments(mc1);
 			
 			MenuCreatePatient(mc2);
+
+			MenuCreateAdvanced(mc3);
 			
 			MenuCreateEdit(mc4);
 			

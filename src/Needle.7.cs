@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using needle.Appointments;
 using needle.UI.Controls.Magic.Menu;
 using needle.UI.Controls.Flat.Windows.Forms;
-using needle.Services.CR.Graphics;
 using needle.Services.CG.Storage;
 using needle.Services.astra.Db4o.WindowsForms;
 #endregion
@@ -94,6 +93,8 @@ namespace needle.UI
 		protected void MenuCreateCalendarSwitchTo(MenuCommand mc)
 		{
 			this._static_menuCommandStorage = mc;
+			this._static_storageContainer = new StorageContainer(AppDomain.CurrentDomain.BaseDirectory, "needle.*.indb", this);
+			this._static_storageContainer.FileAdded += new FileAddedEventHandler(this._static_storageContainer_FileAdded);
 
 			MenuCommand cmc;
 			foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.indb", SearchOption.TopDirectoryOnly))
@@ -135,6 +136,7 @@ namespace needle.UI
 			}
 			mc.Enabled = true;
 		}
+		private StorageContainer _static_storageContainer;
 		/// <summary>
 		/// Requires MenuCreateCalendarSwitchTo to have run first, because the new entry is added to
 		/// the menu stored there.

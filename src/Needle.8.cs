@@ -9,7 +9,6 @@ using needle.Services.astra.Collections;
 using needle.Services.astra.Db4o.WindowsForms;
 using needle.UI.Controls;
 using needle.Appointments;
-using needle.Configuration;
 
 using Db4objects.Db4o;
  

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using Utils = needle.Utils;
 using System.Resources;
 using System.Collections;
 using RibbonStyle = needle.UI.Controls.RibbonStyle;
 using neApointments = needle.Appointments;
 using needle.UI.Controls.Day;
-using needle.UI.Controls.Year;
 using needle.UI.Controls.Month;
 using System;
 using System.Windows.Forms;
@@ -21,14 +19,10 @@ using Security = needle.UI.Security;
 
 using LinkTextBox = needle.UI.Controls.TextBox.LinkTextBox;
 using needle.UI.Controls.TextBox;
-using SO_Win32_Process = needle.UI.Security.SO_Win32_Process;
 using needle.UI.Controls.Editor;
 using needle.Services.astra.Db4o;
-using needle.Agenda;
-using needle.Services.CG.Logging;
 using needle.Services.CG.Public;
 using needle.Services.CG.Security;
-using ms = needle.Constants.MessageSeverity;
 
 namespace needle.UI
 
@@ -211,7 +205,6 @@ namespace needle.UI
 
 
 
-        bool _static_updatingAppointmentsPaging;
         bool _static_updatingPatientsPaging;
 
 
@@ -238,18 +231,12 @@ namespace needle.UI
 
 
         private System.Windows.Forms.ImageList ImageListNeedle;
-        protected Controls.ImageListPopup imageListPopupAppointment;
-        protected Controls.ImageListPopup imageListPopupAppointments;
-        private ImageList imageListAction;
         private TextEditorControl textEditPatient;
         private TextEditorControl textEditAppointment;
 
         private Controls.Month.MonthCalendar monthCalendarAppointment;
         private DayCalendar dayCalendarAppointments;
-        private Controls.RibbonStyle.RibbonButton ribbonButtonReload;
-        private PropertyGrid propertyGrid;
 
-        private ProgressBar progressBarAppointments;
 
         private Controls.RibbonStyle.TabPanel tabPanelCalendar;
         private Controls.RibbonStyle.RibbonPanel ribbonPanelCalendar;
@@ -274,7 +261,6 @@ namespace needle.UI
         private Controls.TextBox.PromptedTextBox promptedTextBoxAppointmentsSearch;
 
         private Controls.RibbonStyle.RibbonMenuButton ribbonMenuAppointmentButtonSearch;
-        private Controls.NotifyIconEx notifyIconEX;
         private Controls.Flat.Windows.Forms.StyleGuide styleGuideNeedle;
         private Controls.Flat.Windows.Forms.Label labelPage;
         private Controls.Flat.Windows.Forms.CheckBox checkBoxLocked;
@@ -381,7 +367,6 @@ namespace needle.UI
         private Controls.RibbonStyle.TabPanel tabPanelPatient;
 
 
-        private System.ComponentModel.IContainer components;
 
         private IList<neApointments.IPatient> patients;
 
@@ -391,12 +376,6 @@ namespace needle.UI
 
         private Controls.TextBox.PromptedTextBox promptedTextBoxPatientsCODE;
 
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnAppointmentsPatientQueryID;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnAppointmentsPatientQuerySubject;
-        private DataGridViewTextBoxColumn dataGridViewTextBoxColumnAppointmentsPatientQueryDate;
-        private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumnAppointmentsPatienReceiveColumn;
-        private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumnAppointmentsPatientInvoiceColumn;
-        private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumnAppointmentsPatienLockedColumn;
         private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonPatientNew;
         private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonPatientEdit;
         private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonAppointmentNew;
@@ -404,18 +383,6 @@ namespace needle.UI
         private Controls.RibbonStyle.RibbonMenuButton ribbonMenuButtonAppointmentsSave;
         private Controls.RibbonStyle.TabPanel tabPanelFieldsPatient;
         private Controls.RibbonStyle.TabPanel tabPanelFieldsAppointment;
-        private DataGridViewTextBoxColumn AppointmentIDColumn;
-        private DataGridViewImageColumn AppointmentImageColumn;
-        private DataGridViewTextBoxColumn AppointmentSubjectColumn;
-        private DataGridViewComboBoxColumn AppointmentPatientColumn;
-        private DataGridViewTextBoxColumn AppointmentPatientNameColumn;
-        private DataGridViewTextBoxColumn AppointmentDateColumn;
-        private DataGridViewCheckBoxColumn AppointmentReceiveColumn;
-        private DataGridViewCheckBoxColumn AppointmentInvoiceColumn;
-        private DataGridViewCheckBoxColumn AppointmentLockedColumn;
-        private DataGridViewTextBoxColumn PatientIDColumn;
-        private DataGridViewTextBoxColumn PatientNameColumn;
-        private DataGridViewTextBoxColumn PatientPhoneColumn;
     }
 
 }

@@ -2,12 +2,10 @@ using System;
 using System.Security;
 using Db4objects.Db4o;
 using Db4objects.Db4o.Query;
-using needle.Mail;
 using needle.Appointments;
 using needle.Services;
 using needle.UI.Controls;
 using needle.UI.Controls.Editor.Document;
-using needle.UI.Controls.Plugins.Ribbon;
 
 namespace needle.UI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Db4objects.Db4o;
 using Db4objects.Db4o.Query;
-using needle.Mail;
 using needle.Appointments;
 using needle.Services;
 using needle.UI.Controls;

@@ -16,16 +16,13 @@ namespace needle.UI
 	using Db4objects.Db4o;
 	
 	using needle.Appointments;
-	using needle.Services.sopb.Reflection;
 	using needle.UI.Controls;
 	using needle.UI.Controls.Editor;
 	using needle.UI.Controls.Editor.Document;
 	using needle.UI.Controls.Flat.Windows.Docking;
 	using needle.UI.Controls.Flat.Windows.Forms;
-	using needle.UI.Controls.FlatStyle;
 	using needle.UI.Security;
 	
-	using X16.Collections;
 
 	using MessageBox = needle.UI.Controls.Flat.Windows.Forms.MessageBox;
 	using TabControl = needle.UI.Controls.Flat.Windows.Forms.TabControl;

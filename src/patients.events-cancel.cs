@@ -1,6 +1,5 @@
 using Db4objects.Db4o;
 using Db4objects.Db4o.Query;
-using needle.Mail;
 using needle.Appointments;
 using needle.Services;
 using needle.UI.Controls;

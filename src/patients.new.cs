@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Db4objects.Db4o;
 using Db4objects.Db4o.Query;
-using needle.Mail;
 using needle.Appointments;
 using needle.Services;
 using needle.UI.Controls;
