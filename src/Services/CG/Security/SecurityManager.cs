@@ -28,11 +28,13 @@ namespace needle.Services.CG.Security
 		string _fileName;
 
 		/// <summary>
-		/// The accounts file; beside the program unless set (tests use their own file).
+		/// The accounts file; beside the program (needle.exe) unless set (tests use their own
+		/// file). It is found from the program's own file, not from the folder of the process, so
+		/// that a shell that loads needle.exe to add the first account writes it there too.
 		/// </summary>
 		internal string FileName
 		{
-			get { return _fileName ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "needle.users"); }
+			get { return _fileName ?? Path.Combine(Path.GetDirectoryName(typeof(SecurityManager).Assembly.Location), "needle.users"); }
 			set { _fileName = value; }
 		}
 
