@@ -120,10 +120,9 @@ namespace needle.UI
 		protected void OnMenuButtonCalendarSwitchTo_Click(Object sender, EventArgs e)
 		{
 			MenuCommand mc = sender as MenuCommand;
-			// The menu text is only the file name, so the application folder is prepended to
-			// rebuild the full path. For example, "needle.a.indb" becomes BaseDirectory +
-			// "needle.a.indb".
-			this.NeedleSwitchTo(AppDomain.CurrentDomain.BaseDirectory + mc.Text);
+			// The menu text is only the file name, so it is joined to the application folder to
+			// rebuild the full path (BaseDirectory need not end with a separator).
+			this.NeedleSwitchTo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, mc.Text));
 		}
 		protected void OnMenuButtonCalendarSwitchToUpdate(Object sender, EventArgs e)
 		{

@@ -16,7 +16,9 @@ namespace needle
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			new NeedleApplication().Run(args);
+			// The running window resolves a handed-over file from its own folder, so this start's
+			// files go as full paths.
+			new NeedleApplication().Run(Array.ConvertAll(args, arg => arg.Length == 0 ? arg : System.IO.Path.GetFullPath(arg)));
 		}
 	}
 

@@ -100,6 +100,43 @@ namespace needle.Tests
 			Pump();
 		}
 
+		/// <summary>
+		/// Runs open (a click that shows a modal window), does action on that window as it shows,
+		/// then closes it if it is still open; fails when no modal window opened.
+		/// </summary>
+		public static void Modal(Action open, Action<Form> action)
+		{
+			Exception error = null;
+			bool seen = false;
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+				if (form == null)
+					return;
+				timer.Stop();
+				seen = true;
+				try { action(form); }
+				catch (Exception e) { error = e; }
+				if (!form.IsDisposed && form.Visible)
+					form.Close();
+			};
+			timer.Start();
+			try { open(); }
+			finally { timer.Dispose(); }
+			if (error != null)
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+			Assert.True(seen, "No window opened");
+		}
+
+		/// <summary>Answers an open or save file dialog (Mono's own) with the file name.</summary>
+		public static void ChooseFile(Form dialog, string file)
+		{
+			Control box = dialog.Controls.Cast<Control>().First(c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList);
+			box.Text = file;
+			((Button)dialog.AcceptButton).PerformClick();
+		}
+
 		public void Dispose()
 		{
 			Form.Close();

@@ -19,7 +19,7 @@ namespace needle.Services.CG.Storage
 
 	/// <summary>
 	/// Watches a folder for new files that match a pattern and raises FileAdded for each, on the
-	/// thread of the given synchronizing object.
+	/// thread of the given synchronizing object, until that object is disposed.
 	/// </summary>
 	public class StorageContainer : IDisposable
 	{
@@ -34,6 +34,10 @@ namespace needle.Services.CG.Storage
 			watcher.Created += new FileSystemEventHandler(this.OnCreated);
 			watcher.Renamed += new RenamedEventHandler(this.OnCreated);
 			watcher.EnableRaisingEvents = true;
+			// Watching ends with the window that receives the events.
+			IComponent owner = synchronizingObject as IComponent;
+			if (owner != null)
+				owner.Disposed += delegate { Dispose(); };
 		}
 
 		private void OnCreated(object sender, FileSystemEventArgs e)
