@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.VisualBasic.ApplicationServices;
 using needle.Appointments;
 using Xunit;
-using MonthCalendar = needle.UI.Controls.Month.MonthCalendar;
 
 namespace needle.Tests
 {
@@ -27,16 +27,20 @@ namespace needle.Tests
 		/// <summary>What the window shows for Day once the user clicks it: appointments / patients.</summary>
 		static string Shown(NeedleWindow window)
 		{
-			MonthCalendar month = window.Field<MonthCalendar>("monthCalendarAppointment");
-			foreach (DateTime day in new[] { Day.AddDays(-1), Day })
-			{
-				Rectangle r = month.GetDayRectangle(day);
-				typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-					.Invoke(month, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + 2, r.Y + 2, 0) });
-				NeedleWindow.Pump();
-			}
+			window.ClickDay(Day.AddDays(-1));
+			window.ClickDay(Day);
 			return string.Join(",", window.Form.Appointments.Select(a => a.String)) + "/"
 				+ string.Join(",", window.Field<IList<IPatient>>("patients").Select(p => p.Name));
+		}
+
+		/// <summary>What the running program does when needle is started again with the file.</summary>
+		static void HandOver(NeedleWindow window, string file)
+		{
+			NeedleApplication application = new NeedleApplication();
+			typeof(WindowsFormsApplicationBase).GetProperty("MainForm", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(application, window.Form);
+			typeof(NeedleApplication).GetMethod("OnStartupNextInstance", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(application, new object[] { new StartupNextInstanceEventArgs(new ReadOnlyCollection<string>(new[] { file }), true) });
+			NeedleWindow.Pump();
 		}
 
 		[Fact]
@@ -46,11 +50,11 @@ namespace needle.Tests
 			{
 				string first = window.CalendarFile, other = Path.Combine(window.Folder, "other.indb");
 				Store(window, "a1");
-				window.Open(other);
+				HandOver(window, other);
 				Assert.Equal(other, window.CalendarFile);
 				Assert.True(File.Exists(other));
 				Assert.Equal("/", Shown(window));
-				window.Open(first);
+				HandOver(window, first);
 				Assert.Equal("a1/a1-patient", Shown(window));
 			}
 		}

@@ -100,6 +100,16 @@ namespace needle.Tests
 			Pump();
 		}
 
+		/// <summary>Clicks a day of the month calendar with the left button.</summary>
+		public void ClickDay(DateTime day)
+		{
+			needle.UI.Controls.Month.MonthCalendar month = Field<needle.UI.Controls.Month.MonthCalendar>("monthCalendarAppointment");
+			System.Drawing.Rectangle r = month.GetDayRectangle(day);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(month, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + 2, r.Y + 2, 0) });
+			Pump();
+		}
+
 		/// <summary>
 		/// Runs open (a click that shows a modal window), does action on that window as it shows,
 		/// then closes it if it is still open; fails when no modal window opened.
