@@ -275,7 +275,7 @@ namespace needle.UI
 			{
 				// Paste is offered only on the appointments, appointment and patient tabs, and
 				// only when the clipboard holds serializable data or text.
-				mc.Enabled = (Clipboard.GetDataObject().GetDataPresent(DataFormats.Serializable) || Clipboard.GetDataObject().GetDataPresent(DataFormats.Text));
+				mc.Enabled = (Clipboard.ContainsData(DataFormats.Serializable) || Clipboard.ContainsData(DataFormats.Text));
 			}
 		}
 		protected void OnMenuButtonPropertiesUpdate(Object sender, EventArgs e)
