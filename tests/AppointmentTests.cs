@@ -5,10 +5,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using Db4objects.Db4o;
 using needle.Appointments;
+using needle.UI.Controls.Day;
 using needle.UI.Controls.RibbonStyle;
 using needle.UI.Controls.TextBox;
 using Xunit;
 using CheckBox = needle.UI.Controls.Flat.Windows.Forms.CheckBox;
+using FlatTextBox = needle.UI.Controls.Flat.Windows.Forms.TextBox;
 using MonthCalendar = needle.UI.Controls.Month.MonthCalendar;
 using TabControl = needle.UI.Controls.Flat.Windows.Forms.TabControl;
 using TextEditorControl = needle.UI.Controls.Editor.TextEditorControl;
@@ -19,19 +21,31 @@ namespace needle.Tests
 	{
 		static readonly DateTime Day = DateTime.Today.AddDays(3);
 
-		/// <summary>Left-clicks the day on the month calendar, as a user selects it.</summary>
-		static void SelectDay(NeedleWindow window, DateTime day)
+		/// <summary>Presses, releases and clicks the mouse at the point, as a user's click does.</summary>
+		static void ClickAt(Control control, Point point)
 		{
-			MonthCalendar month = window.Field<MonthCalendar>("monthCalendarAppointment");
-			month.SetMonth(day.Year, day.Month);
-			Rectangle cell = month.GetDayRectangle(day);
-			Protected(month, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+			MouseEventArgs args = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+			foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+				Protected(control, method, args);
 		}
 
-		static void Protected(object target, string method, params object[] args)
+		static void Protected(object target, string method, object args)
 		{
-			target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+			target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null)
+				.Invoke(target, new[] { args });
 			NeedleWindow.Pump();
+		}
+
+		static Point Centre(Rectangle r)
+		{
+			return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+		}
+
+		static void SelectDay(NeedleWindow window)
+		{
+			MonthCalendar month = window.Field<MonthCalendar>("monthCalendarAppointment");
+			month.SetMonth(Day.Year, Day.Month);
+			ClickAt(month, Centre(month.GetDayRectangle(Day)));
 		}
 
 		static string SelectedTab(NeedleWindow window)
@@ -44,12 +58,23 @@ namespace needle.Tests
 			return window.Field<IObjectContainer>("client").Query<IAppointment>(a => true).ToArray();
 		}
 
-		/// <summary>Selects the day and opens a new appointment on the Cita tab.</summary>
 		static IAppointment NewAppointment(NeedleWindow window)
 		{
-			SelectDay(window, Day);
+			SelectDay(window);
 			window.Click("Citas", "Nueva cita");
 			return window.Form.Appointment;
+		}
+
+		/// <summary>Opens the day's diary and types an appointment into its 8:00 slot; returns where it is drawn.</summary>
+		static Point TypeInDiary(NeedleWindow window, DayCalendar view)
+		{
+			SelectDay(window);
+			window.Click("Citas", "Diario de citas");
+			Point at = Centre(view.GetSlotRectangle(Day.AddHours(8)));
+			ClickAt(view, at);
+			Protected(view, "OnKeyPress", new KeyPressEventArgs('R'));
+			Protected(view, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+			return at;
 		}
 
 		[Fact]
@@ -62,17 +87,18 @@ namespace needle.Tests
 				Assert.Equal("Cita", SelectedTab(window));
 				Assert.Equal("[Nueva cita, sin contenido.]", appointment.String);
 				Assert.Equal(Day, appointment.StartDate.Date);
+				Assert.InRange((DateTime.Now.TimeOfDay - appointment.StartDate.TimeOfDay).TotalMinutes, 0, 1);
+				Assert.InRange((appointment.EndDate - appointment.StartDate).TotalMinutes, 30, 30.1);
 				Assert.Equal((decimal)Define.Options.Price, appointment.Price);
 				window.Click("Citas", "Guardar cita");
 			}
 			using (NeedleWindow window = new NeedleWindow(folder))
 			{
-				SelectDay(window, Day);
+				SelectDay(window);
 				window.Click("Citas", "Búsqueda de citas");
 				window.Field<RibbonMenuButton>("ribbonMenuAppointmentButtonSearch").PerformClick();
-				NeedleWindow.Pump();
 				DataGridView grid = window.Field<DataGridView>("dataGridViewAppointments");
-				Assert.Equal(new[] { "[Nueva cita, sin contenido.]" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((IAppointment)r.DataBoundItem).String));
+				Assert.Equal("[Nueva cita, sin contenido.]", ((IAppointment)grid.Rows.Cast<DataGridViewRow>().Single().DataBoundItem).String);
 			}
 		}
 
@@ -90,6 +116,7 @@ namespace needle.Tests
 				Assert.True(appointment.Locked && appointment.Invoice && appointment.Receive);
 				Assert.Equal(Define.Options.MaskColor, appointment.GradientBackColor);
 				window.Click("Citas", "Guardar cita");
+				Assert.Equal(Define.Options.InvoiceColor, appointment.GradientBackColor);
 			}
 			using (NeedleWindow window = new NeedleWindow(folder))
 			{
@@ -100,7 +127,7 @@ namespace needle.Tests
 		}
 
 		[Fact]
-		public void TheNameLinkLinksAStoredPatient()
+		public void TheNameLinkLinksAStoredPatientAndFillsThePatientTab()
 		{
 			using (NeedleWindow window = new NeedleWindow())
 			{
@@ -112,53 +139,64 @@ namespace needle.Tests
 				name.Text = "ana pérez";
 				Protected(name.Controls.OfType<Label>().Single(), "OnClick", EventArgs.Empty);
 				Assert.Equal("C7", appointment.Patient.CODE);
-				Assert.Equal("Ana Pérez", window.Field<needle.UI.Controls.Flat.Windows.Forms.TextBox>("textBoxName").Text);
-				Assert.Equal("555 123", window.Field<needle.UI.Controls.Flat.Windows.Forms.TextBox>("textBoxPhone").Text);
+				Assert.Equal("Ana Pérez", window.Field<FlatTextBox>("textBoxName").Text);
+				Assert.Equal("555 123", window.Field<FlatTextBox>("textBoxPhone").Text);
 			}
 		}
 
 		[Fact]
-		public void SaveAllStoresTheWorkingListWithNewOnes()
+		public void SaveAllStoresTheWorkingListNewOnesIncluded()
 		{
 			using (NeedleWindow window = new NeedleWindow())
 			{
-				IAppointment appointment = NewAppointment(window);
-				window.Click("Citas", "Cerrar cita");
-				window.Click("Citas", "Diario de citas");
-				window.Click("Citas", "Guardar citas");
-				Assert.Contains(appointment, Stored(window));
-			}
-		}
-
-		[Fact]
-		public void DeleteAsksAndYesRemovesFromTheFileAndTheDayView()
-		{
-			using (NeedleWindow window = new NeedleWindow())
-			{
-				SelectDay(window, Day);
-				window.Click("Citas", "Diario de citas");
+				DayCalendar view = window.Field<DayCalendar>("dayCalendarAppointments");
+				Point at = TypeInDiary(window, view);
 				window.Field<RibbonMenuButton>("ribbonMenuButtonAppointmentNew").PerformClick();
-				window.Click("Citas", "Guardar cita");
-				IAppointment appointment = window.Form.Appointment;
+				window.Click("Citas", "Cerrar cita");
+				window.Click("Citas", "Guardar citas");
+				Assert.Equal(new[] { "Cita, [R].", "[Nueva cita, sin contenido.]" }, Stored(window).Select(a => a.String).OrderBy(s => s, StringComparer.Ordinal));
+				Assert.Equal("Cita, [R].", view.GetAppointmentAt(at.X, at.Y).String);
+			}
+		}
+
+		[Fact]
+		public void DeleteAsksAndOnlyYesRemovesItFromTheFileAndTheDayView()
+		{
+			using (NeedleWindow window = new NeedleWindow())
+			{
+				DayCalendar view = window.Field<DayCalendar>("dayCalendarAppointments");
+				Point at = TypeInDiary(window, view);
+				window.Click("Citas", "Guardar citas");
+				ClickAt(view, at);
 				window.Answer = DialogResult.No;
 				window.Click("Citas", "Eliminar cita..");
 				Assert.Equal("Desea eliminar cita?", window.Messages.Single());
-				Assert.Contains(appointment, Stored(window));
+				Assert.NotNull(view.GetAppointmentAt(at.X, at.Y));
+				ClickAt(view, at);
+				window.Answer = DialogResult.Yes;
+				window.Click("Citas", "Eliminar cita..");
+				Assert.Empty(Stored(window));
+				Assert.Null(view.GetAppointmentAt(at.X, at.Y));
 			}
 		}
 
 		[Fact]
-		public void CopyThenPasteMakesANewAppointment()
+		public void PasteMakesANewAppointmentFromACopyAndTakesText()
 		{
 			using (NeedleWindow window = new NeedleWindow())
 			{
+				Clipboard.Clear();
 				IAppointment appointment = NewAppointment(window);
+				Assert.False(window.Menu("Edición", "Pegar").Enabled);
 				window.Click("Edición", "Copiar");
 				window.Click("Edición", "Pegar");
 				IAppointment pasted = window.Form.Appointments.Last();
 				Assert.NotSame(appointment, pasted);
-				Assert.Equal(appointment.StartDate, pasted.StartDate);
-				Assert.Contains("[Nueva cita, sin contenido.]", pasted.String);
+				Assert.Equal("Cita, [[Nueva cita, sin contenido.]].", pasted.String);
+				Assert.Equal(new[] { appointment.StartDate, appointment.EndDate }, new[] { pasted.StartDate, pasted.EndDate });
+				Clipboard.SetText("Control");
+				window.Click("Edición", "Pegar");
+				Assert.Equal("Control", appointment.String);
 			}
 		}
 
@@ -167,7 +205,7 @@ namespace needle.Tests
 		{
 			using (NeedleWindow window = new NeedleWindow())
 			{
-				SelectDay(window, Day);
+				SelectDay(window);
 				window.Click("Citas", "Diario de citas");
 				window.Click("Citas", "Nueva cita");
 				window.Click("Citas", "Cerrar cita");
