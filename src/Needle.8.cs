@@ -547,12 +547,13 @@ namespace needle.UI
 
             try
             {
-                // A patient matches when either the name or the code is equal, ignoring case. Only
+                // A patient matches when either the name or the code is equal, ignoring case; the
+                // empty argument the callers pass for the other one matches nothing. Only
                 // the first match is returned, and null is returned when nothing matches or the
                 // query fails.
                 list = client.Query<IPatient>(patient => 
                     patient != null && 
-                    (patient.Name.ToLower() == name.ToLower() || patient.CODE.ToLower() == code.ToLower()));
+                    ((name != string.Empty && patient.Name.ToLower() == name.ToLower()) || (code != string.Empty && patient.CODE.ToLower() == code.ToLower())));
             }
             catch
             {

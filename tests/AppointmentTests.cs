@@ -58,6 +58,23 @@ namespace needle.Tests
 			return window.Field<IObjectContainer>("client").Query<IAppointment>(a => true).ToArray();
 		}
 
+		/// <summary>Stores the patients given, then Ana Pérez (code C7).</summary>
+		static void StorePatients(NeedleWindow window, params Patient[] others)
+		{
+			IObjectContainer client = window.Field<IObjectContainer>("client");
+			foreach (Patient patient in others.Concat(new[] { new Patient("C7", "Ana Pérez", "Taller", "Calle 1", "555 123", new DateTime(1980, 5, 1), "") }))
+				client.Set(patient);
+			client.Commit();
+		}
+
+		/// <summary>Types the text in the link box and clicks its link.</summary>
+		static void Link(NeedleWindow window, string box, string text)
+		{
+			LinkTextBox link = window.Field<LinkTextBox>(box);
+			link.Text = text;
+			Protected(link.Controls.OfType<Label>().Single(), "OnClick", EventArgs.Empty);
+		}
+
 		static IAppointment NewAppointment(NeedleWindow window)
 		{
 			SelectDay(window);
@@ -131,16 +148,29 @@ namespace needle.Tests
 		{
 			using (NeedleWindow window = new NeedleWindow())
 			{
-				IObjectContainer client = window.Field<IObjectContainer>("client");
-				client.Set(new Patient("C7", "Ana Pérez", "Taller", "Calle 1", "555 123", new DateTime(1980, 5, 1), "Alergias"));
-				client.Commit();
+				StorePatients(window, new Patient("", "Luis", "", "", "", DateTime.Today, ""));
 				IAppointment appointment = NewAppointment(window);
-				LinkTextBox name = window.Field<LinkTextBox>("linkTextBoxName");
-				name.Text = "ana pérez";
-				Protected(name.Controls.OfType<Label>().Single(), "OnClick", EventArgs.Empty);
+				Link(window, "linkTextBoxName", "ana pérez");
 				Assert.Equal("C7", appointment.Patient.CODE);
 				Assert.Equal("Ana Pérez", window.Field<FlatTextBox>("textBoxName").Text);
 				Assert.Equal("555 123", window.Field<FlatTextBox>("textBoxPhone").Text);
+			}
+		}
+
+		[Fact]
+		public void TheCodeLinkFindsByCodeSavingTakesThePatientColourAndAnUnknownNameUnlinks()
+		{
+			using (NeedleWindow window = new NeedleWindow())
+			{
+				StorePatients(window);
+				IAppointment appointment = NewAppointment(window);
+				Link(window, "linkTextBoxCODE", "c7");
+				Assert.Equal("Ana Pérez", appointment.Patient.Name);
+				window.Field<TextEditorControl>("textEditAppointment").Text = "Revisión";
+				window.Click("Citas", "Guardar cita");
+				Assert.Equal(Define.Options.PatientColor, appointment.GradientBackColor);
+				Link(window, "linkTextBoxName", "Nadie");
+				Assert.Null(appointment.Patient);
 			}
 		}
 
