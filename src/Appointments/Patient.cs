@@ -1,11 +1,14 @@
 using System;
+using System.ComponentModel;
 using System.Xml.Serialization;
 
 namespace needle.Appointments
 {
 	/// <summary>
-	/// A patient of the practice. StartDate is the birth date.
+	/// A patient of the practice. StartDate is the birth date. Shown as text (a grid cell bound
+	/// to an appointment's Patient), a patient reads as its ToString, the name.
 	/// </summary>
+	[TypeConverter(typeof(TypeConverter))]
 	public interface IPatient
 	{
 		string Name { get; set; }
