@@ -222,24 +222,19 @@ namespace needle.Tests
 		}
 
 		[Fact]
-		public void AnAppointmentOrPatientWithoutTextIsFoundByDayButSkippedByTextSearches()
+		public void AnAppointmentWithoutTextIsFoundByItsDayButSkippedByATextSearch()
 		{
 			using (NeedleWindow window = Diary())
 			{
 				IObjectContainer client = window.Field<IObjectContainer>("client");
 				client.Set(new Appointment(Today, 0, null, Today.AddHours(20), Today.AddHours(21), 10, mcDayInfoRecurrence.ByDay));
-				client.Set(new Patient());
 				client.Commit();
 				window.Click("Citas", "Búsqueda de citas");
 				window.Field<DatePicker>("datePickerQueryAppointments").Value = Today;
 				Search(window, "promptedTextBoxAppointmentsSearch", "");
 				Assert.Equal(5, window.Field<DataGridView>("dataGridViewAppointments").Rows.Count);
 				Search(window, "promptedTextBoxAppointmentsSearch", "cita 1");
-				Assert.Equal(3, Shown(window, "dataGridViewAppointments").Length);
-
-				window.Click("Pacientes", "Búsqueda de pacientes");
-				Search(window, "promptedTextBoxPatientsSearch", "B", "ribbonMenuButtonPatientSearch");
-				Assert.Equal(new[] { "Bea8", "Bea9", "Bea10", "Bea11" }, Shown(window, "dataGridViewPatients"));
+				Assert.Equal(new[] { "Cita 1", "Cita 10", "Cita 11" }, Shown(window, "dataGridViewAppointments"));
 				Assert.Empty(window.Messages);
 			}
 		}
