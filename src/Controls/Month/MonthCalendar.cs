@@ -25,11 +25,12 @@ namespace needle.UI.Controls.Month
 		private ImageList imageList;
 		private bool showTrailingDates = true, selectTrailingDates = true, showFocus = true, showFooter = true, showToday = true;
 		private Rectangle headerRect, weekdayRect, numberRect, gridRect, footerRect;
+		private Keys heldKeys;
 
 		public MonthCalendar()
 		{
 			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer |
-				ControlStyles.ResizeRedraw | ControlStyles.StandardClick | ControlStyles.StandardDoubleClick, true);
+				ControlStyles.ResizeRedraw | ControlStyles.StandardClick | ControlStyles.StandardDoubleClick | ControlStyles.Selectable, true);
 			DoubleBuffered = true;
 			BackColor = SystemColors.Window;
 			ForeColor = SystemColors.WindowText;
@@ -217,7 +218,30 @@ namespace needle.UI.Controls.Month
 			Keys key = ExtendedSelectionKey == mcExtendedSelectionKey.Control ? Keys.Control :
 				ExtendedSelectionKey == mcExtendedSelectionKey.Shift ? Keys.Shift :
 				ExtendedSelectionKey == mcExtendedSelectionKey.Alt ? Keys.Alt : Keys.None;
-			return key != Keys.None && (ModifierKeys & key) == key;
+			return key != Keys.None && ((ModifierKeys | heldKeys) & key) == key;
+		}
+
+		/// <summary>
+		/// The modifier keys are also followed from the calendar's own key events (it takes the
+		/// focus on a click), besides Control.ModifierKeys.
+		/// </summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			heldKeys = e.Modifiers;
+			base.OnKeyDown(e);
+		}
+
+		protected override void OnKeyUp(KeyEventArgs e)
+		{
+			Keys released = e.KeyCode == Keys.ControlKey ? Keys.Control : e.KeyCode == Keys.ShiftKey ? Keys.Shift : e.KeyCode == Keys.Menu ? Keys.Alt : Keys.None;
+			heldKeys = e.Modifiers & ~released;
+			base.OnKeyUp(e);
+		}
+
+		protected override void OnLostFocus(EventArgs e)
+		{
+			heldKeys = Keys.None;
+			base.OnLostFocus(e);
 		}
 
 		/// <summary>
@@ -252,6 +276,8 @@ namespace needle.UI.Controls.Month
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
+			if (CanFocus && !Focused)
+				Focus();
 			// The second press of a double click is reported by OnMouseDoubleClick.
 			if (e.Clicks > 1)
 				return;
