@@ -41,11 +41,11 @@ namespace needle.Tests
 				Raise(month, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
 		}
 
-		/// <summary>Clicks the day view at a point (press, release and the click the release makes).</summary>
+		/// <summary>Clicks the day view at a point: press, then the click and the release, in the order Mono raises them.</summary>
 		static void ClickAt(NeedleWindow w, Point p, MouseButtons button = MouseButtons.Left)
 		{
 			DayCalendar day = w.Field<DayCalendar>("dayCalendarAppointments");
-			foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+			foreach (string method in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
 				Raise(day, method, new MouseEventArgs(button, 1, p.X, p.Y, 0));
 		}
 
@@ -98,6 +98,73 @@ namespace needle.Tests
 				Assert.Same(b, day.GetAppointmentAt(Center(day.GetSlotRectangle(b.StartDate)).X, Center(day.GetSlotRectangle(b.StartDate)).Y));
 				Assert.False(day.GetSlotRectangle(Day2.AddHours(10)).IsEmpty);
 				Assert.Equal("Hay 2 citas señaladas.", Status(w));
+			}
+		}
+
+		static IAppointment At(DayCalendar day, DateTime time)
+		{
+			Point p = Center(day.GetSlotRectangle(time));
+			return day.GetAppointmentAt(p.X, p.Y);
+		}
+
+		[Fact]
+		public void TypingInASlotMakesAnAppointmentForThePatient()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				Patient ana = new Patient("A1", "Ana", "", "", "", DateTime.Today, "");
+				Store(w, Day1.AddHours(9), "uno", ana);
+				DayCalendar day = OpenDays(w, Day1, Day2);
+				ClickAt(w, Center(day.GetSlotRectangle(Day2.AddHours(10))));
+				Type(w, "Ana");
+				IAppointment made = At(day, Day2.AddHours(10));
+				Assert.Equal("Cita, [Ana].", made.String);
+				Assert.Equal(Day2.AddHours(10), made.StartDate);
+				Assert.Equal(needle.Define.Options.NewColor, made.GradientBackColor);
+				Assert.Same(ana, made.Patient);
+			}
+		}
+
+		static void Key(NeedleWindow w, Keys key)
+		{
+			Raise(w.Field<DayCalendar>("dayCalendarAppointments"), "OnKeyDown", new KeyEventArgs(key));
+		}
+
+		[Fact]
+		public void F2EditsAnAppointmentInPlaceEnterKeepsEscapeDrops()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				Appointment a = Store(w, Day1.AddHours(9), "uno");
+				DayCalendar day = OpenDays(w, Day1);
+				ClickAt(w, Center(day.GetSlotRectangle(a.StartDate)));
+				Key(w, Keys.F2);
+				Type(w, "s");
+				Assert.Equal("unos", a.String);
+				Key(w, Keys.F2);
+				Type(w, "xx", Keys.Escape);
+				Assert.Equal("unos", a.String);
+				Assert.False(day.CurrentlyEditing);
+			}
+		}
+
+		[Fact]
+		public void ClickingAnAppointmentOpensItsTabsAndAnEmptySlotClearsThem()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				Appointment a = Store(w, Day1.AddHours(9), "uno", new Patient("A1", "Ana", "", "", "", DateTime.Today, ""));
+				DayCalendar day = OpenDays(w, Day1);
+				TabControl tabs = w.Field<TabControl>("tabControlNeedle");
+				ClickAt(w, Center(day.GetSlotRectangle(a.StartDate)));
+				Assert.NotNull(tabs.TabPages["Cita"]);
+				Assert.NotNull(tabs.TabPages["Paciente"]);
+				Assert.Equal("uno", w.Field<Control>("textEditAppointment").Text);
+				Assert.Equal("Ana", w.Field<Control>("textBoxName").Text);
+				ClickAt(w, Center(day.GetSlotRectangle(Day1.AddHours(10))));
+				Assert.Null(tabs.TabPages["Cita"]);
+				Assert.Null(tabs.TabPages["Paciente"]);
+				Assert.Equal("", w.Field<Control>("textEditAppointment").Text);
 			}
 		}
 	}

@@ -23,7 +23,7 @@ namespace needle.UI.Controls.Day
 		private AbstractRenderer renderer = new NeedleRenderer();
 		private DrawTool activeTool;
 		private IAppointment selectedAppointment;
-		private bool selectedAppointmentIsNew, editing;
+		private bool selectedAppointmentIsNew, editing, selectionPending;
 		private DateTime selectDate = DateTime.Today, selectionStart, selectionEnd;
 		private int daysToShow = 1, startHour = 0, endHour = 24, halfHourHeight = 18;
 		private int workingHourStart = 8, workingMinuteStart = 0, workingHourEnd = 18, workingMinuteEnd = 0;
@@ -470,6 +470,8 @@ namespace needle.UI.Controls.Day
 		/// <summary>
 		/// Left or right button: an open edit is kept, then the appointment under the mouse is
 		/// selected, or else the half hour there (a right click inside the selected slots keeps them).
+		/// SelectionChanged follows on the release, after the click, so the owner's click handler
+		/// still tells a newly selected appointment from the one it already shows.
 		/// </summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
@@ -494,7 +496,7 @@ namespace needle.UI.Controls.Day
 					if (activeTool != null) { activeTool.MouseDown(e); }
 				}
 				Invalidate();
-				if (changed) { OnSelectionChanged(EventArgs.Empty); }
+				selectionPending |= changed;
 			}
 			base.OnMouseDown(e);
 		}
@@ -514,6 +516,11 @@ namespace needle.UI.Controls.Day
 		{
 			if (activeTool != null) { activeTool.MouseUp(e); }
 			base.OnMouseUp(e);
+			if (selectionPending)
+			{
+				selectionPending = false;
+				OnSelectionChanged(EventArgs.Empty);
+			}
 		}
 
 		protected override void OnMouseWheel(MouseEventArgs e)
