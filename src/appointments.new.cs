@@ -218,7 +218,7 @@ namespace needle.UI
                     appointment.Price = (decimal)Define.Options.Price;
                     appointment.IsNew = true;
                     appointment.GradientBackColor = Define.Options.NewColor;
-                    appointment.Recurrence = mcDayInfoRecurrence.Daily;
+                    appointment.Recurrence = mcDayInfoRecurrence.ByDay;
 
                     pictureBoxPatient.Image = e.SelectedImage;
                     pictureBoxAppointments.Image = e.SelectedImage;

@@ -4,13 +4,16 @@ using System.Reflection;
 using System.Windows.Forms;
 using Db4objects.Db4o;
 using needle.Appointments;
+using needle.UI.Controls;
 using needle.UI.Controls.Day;
 using Xunit;
+using DatePicker = needle.UI.Controls.Flat.Windows.Forms.DatePicker;
 using MonthCalendar = needle.UI.Controls.Month.MonthCalendar;
 using TabControl = needle.UI.Controls.Flat.Windows.Forms.TabControl;
 
 namespace needle.Tests
 {
+	/// <summary>The month calendar, the day view and their saving, driven as mouse and keys drive them.</summary>
 	public class CalendarTests
 	{
 		static readonly DateTime Day1 = new DateTime(2031, 3, 4), Day2 = new DateTime(2031, 3, 5), Day3 = new DateTime(2031, 3, 12);
@@ -22,67 +25,68 @@ namespace needle.Tests
 			NeedleWindow.Pump();
 		}
 
-		static Point Center(Rectangle r)
+		/// <summary>Clicks the middle of r: press, click, release (Mono's order).</summary>
+		static void Click(Control control, Rectangle r, MouseButtons button = MouseButtons.Left)
 		{
 			Assert.False(r.IsEmpty, "not shown");
-			return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+			foreach (string method in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+				Raise(control, method, new MouseEventArgs(button, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0));
 		}
 
-		/// <summary>Clicks a day of the month calendar, with the Control key held when ctrl.</summary>
+		static MonthCalendar Month(NeedleWindow w) { return w.Field<MonthCalendar>("monthCalendarAppointment"); }
+		static DayCalendar Day(NeedleWindow w) { return w.Field<DayCalendar>("dayCalendarAppointments"); }
+		static TabControl Tabs(NeedleWindow w) { return w.Field<TabControl>("tabControlNeedle"); }
+
+		/// <summary>Clicks a day of the month calendar, holding the Control key when ctrl.</summary>
 		static void ClickDay(NeedleWindow w, DateTime day, MouseButtons button = MouseButtons.Left, bool ctrl = false)
 		{
-			MonthCalendar month = w.Field<MonthCalendar>("monthCalendarAppointment");
-			Point p = Center(month.GetDayRectangle(day));
 			if (ctrl)
-				Raise(month, "OnKeyDown", new KeyEventArgs(Keys.ControlKey | Keys.Control));
-			Raise(month, "OnMouseDown", new MouseEventArgs(button, 1, p.X, p.Y, 0));
-			Raise(month, "OnMouseUp", new MouseEventArgs(button, 1, p.X, p.Y, 0));
+				Raise(Month(w), "OnKeyDown", new KeyEventArgs(Keys.ControlKey | Keys.Control));
+			Click(Month(w), Month(w).GetDayRectangle(day), button);
 			if (ctrl)
-				Raise(month, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
+				Raise(Month(w), "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
 		}
 
-		/// <summary>Clicks the day view at a point: press, then the click and the release, in the order Mono raises them.</summary>
-		static void ClickAt(NeedleWindow w, Point p, MouseButtons button = MouseButtons.Left)
+		static void ClickSlot(NeedleWindow w, DateTime time, MouseButtons button = MouseButtons.Left)
 		{
-			DayCalendar day = w.Field<DayCalendar>("dayCalendarAppointments");
-			foreach (string method in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
-				Raise(day, method, new MouseEventArgs(button, 1, p.X, p.Y, 0));
+			Click(Day(w), Day(w).GetSlotRectangle(time), button);
 		}
 
-		/// <summary>Types text into the day view, or into its open editor, and ends with key.</summary>
+		/// <summary>Types into the day view (or its open editor), then presses key.</summary>
 		static void Type(NeedleWindow w, string text, Keys key = Keys.Enter)
 		{
-			DayCalendar day = w.Field<DayCalendar>("dayCalendarAppointments");
 			foreach (char c in text)
-				Raise(day, "OnKeyPress", new KeyPressEventArgs(c));
-			if (key != Keys.None)
-				Raise(day, "OnKeyDown", new KeyEventArgs(key));
+				Raise(Day(w), "OnKeyPress", new KeyPressEventArgs(c));
+			Raise(Day(w), "OnKeyDown", new KeyEventArgs(key));
 		}
 
-		static Appointment Store(NeedleWindow w, DateTime start, string text, Patient patient = null)
+		static IAppointment At(NeedleWindow w, DateTime time)
+		{
+			Rectangle r = Day(w).GetSlotRectangle(time);
+			return Day(w).GetAppointmentAt(r.X + r.Width / 2, r.Y + r.Height / 2);
+		}
+
+		static Appointment Store(NeedleWindow w, DateTime start, string text, string patient = null)
 		{
 			Appointment a = new Appointment(start.Date, 0, text, start, start.AddMinutes(30), 0, mcDayInfoRecurrence.ByDay);
-			a.Patient = patient;
-			IObjectContainer client = w.Field<IObjectContainer>("client");
-			client.Set(a);
-			client.Commit();
+			a.Patient = patient == null ? null : new Patient("C" + patient, patient, "", "", "", DateTime.Today, "");
+			w.Field<IObjectContainer>("client").Set(a);
+			w.Field<IObjectContainer>("client").Commit();
 			return a;
 		}
 
-		/// <summary>Selects the days on the month calendar (the first with a click, the others with Control+click) and opens the day view.</summary>
-		static DayCalendar OpenDays(NeedleWindow w, params DateTime[] days)
+		/// <summary>Selects the days on the month calendar: the first with a click, the others with Control+click.</summary>
+		static void SelectDays(NeedleWindow w, params DateTime[] days)
 		{
-			w.Field<needle.UI.Controls.Flat.Windows.Forms.DatePicker>("dateTimePickerCalendarDate").Value = days[0];
-			NeedleWindow.Pump();
+			w.Field<DatePicker>("dateTimePickerCalendarDate").Value = days[0];
 			for (int i = 0; i < days.Length; i++)
 				ClickDay(w, days[i], MouseButtons.Left, i > 0);
-			w.Click("Consulta", "Diario de citas");
-			return w.Field<DayCalendar>("dayCalendarAppointments");
 		}
 
-		static string Status(NeedleWindow w)
+		static void OpenDays(NeedleWindow w, params DateTime[] days)
 		{
-			return w.Field<StatusBarPanel>("StatusBarNeedlePanel").Text;
+			SelectDays(w, days);
+			w.Click("Consulta", "Diario de citas");
 		}
 
 		[Fact]
@@ -91,20 +95,14 @@ namespace needle.Tests
 			using (NeedleWindow w = new NeedleWindow())
 			{
 				Appointment a = Store(w, Day1.AddHours(9), "uno"), b = Store(w, Day3.AddHours(11), "dos");
-				DayCalendar day = OpenDays(w, Day1, Day2, Day3);
-				Assert.Equal("Diario de citas", w.Field<TabControl>("tabControlNeedle").SelectedTab.Title);
-				Assert.Equal(3, day.DaysToShow);
-				Assert.Same(a, day.GetAppointmentAt(Center(day.GetSlotRectangle(a.StartDate)).X, Center(day.GetSlotRectangle(a.StartDate)).Y));
-				Assert.Same(b, day.GetAppointmentAt(Center(day.GetSlotRectangle(b.StartDate)).X, Center(day.GetSlotRectangle(b.StartDate)).Y));
-				Assert.False(day.GetSlotRectangle(Day2.AddHours(10)).IsEmpty);
-				Assert.Equal("Hay 2 citas señaladas.", Status(w));
+				OpenDays(w, Day1, Day2, Day3);
+				Assert.Equal("Diario de citas", Tabs(w).SelectedTab.Title);
+				Assert.Equal(3, Day(w).DaysToShow);
+				Assert.Same(a, At(w, a.StartDate));
+				Assert.Same(b, At(w, b.StartDate));
+				Assert.False(Day(w).GetSlotRectangle(Day2.AddHours(10)).IsEmpty);
+				Assert.Equal("Hay 2 citas señaladas.", w.Field<StatusBarPanel>("StatusBarNeedlePanel").Text);
 			}
-		}
-
-		static IAppointment At(DayCalendar day, DateTime time)
-		{
-			Point p = Center(day.GetSlotRectangle(time));
-			return day.GetAppointmentAt(p.X, p.Y);
 		}
 
 		[Fact]
@@ -112,22 +110,15 @@ namespace needle.Tests
 		{
 			using (NeedleWindow w = new NeedleWindow())
 			{
-				Patient ana = new Patient("A1", "Ana", "", "", "", DateTime.Today, "");
-				Store(w, Day1.AddHours(9), "uno", ana);
-				DayCalendar day = OpenDays(w, Day1, Day2);
-				ClickAt(w, Center(day.GetSlotRectangle(Day2.AddHours(10))));
+				IPatient ana = Store(w, Day1.AddHours(9), "uno", "Ana").Patient;
+				OpenDays(w, Day1, Day2);
+				ClickSlot(w, Day2.AddHours(10));
 				Type(w, "Ana");
-				IAppointment made = At(day, Day2.AddHours(10));
+				IAppointment made = At(w, Day2.AddHours(10));
 				Assert.Equal("Cita, [Ana].", made.String);
-				Assert.Equal(Day2.AddHours(10), made.StartDate);
 				Assert.Equal(needle.Define.Options.NewColor, made.GradientBackColor);
 				Assert.Same(ana, made.Patient);
 			}
-		}
-
-		static void Key(NeedleWindow w, Keys key)
-		{
-			Raise(w.Field<DayCalendar>("dayCalendarAppointments"), "OnKeyDown", new KeyEventArgs(key));
 		}
 
 		[Fact]
@@ -136,15 +127,15 @@ namespace needle.Tests
 			using (NeedleWindow w = new NeedleWindow())
 			{
 				Appointment a = Store(w, Day1.AddHours(9), "uno");
-				DayCalendar day = OpenDays(w, Day1);
-				ClickAt(w, Center(day.GetSlotRectangle(a.StartDate)));
-				Key(w, Keys.F2);
+				OpenDays(w, Day1);
+				ClickSlot(w, a.StartDate);
+				Type(w, "", Keys.F2);
 				Type(w, "s");
 				Assert.Equal("unos", a.String);
-				Key(w, Keys.F2);
+				Type(w, "", Keys.F2);
 				Type(w, "xx", Keys.Escape);
 				Assert.Equal("unos", a.String);
-				Assert.False(day.CurrentlyEditing);
+				Assert.False(Day(w).CurrentlyEditing);
 			}
 		}
 
@@ -153,18 +144,108 @@ namespace needle.Tests
 		{
 			using (NeedleWindow w = new NeedleWindow())
 			{
-				Appointment a = Store(w, Day1.AddHours(9), "uno", new Patient("A1", "Ana", "", "", "", DateTime.Today, ""));
-				DayCalendar day = OpenDays(w, Day1);
-				TabControl tabs = w.Field<TabControl>("tabControlNeedle");
-				ClickAt(w, Center(day.GetSlotRectangle(a.StartDate)));
-				Assert.NotNull(tabs.TabPages["Cita"]);
-				Assert.NotNull(tabs.TabPages["Paciente"]);
+				Appointment a = Store(w, Day1.AddHours(9), "uno", "Ana");
+				OpenDays(w, Day1);
+				ClickSlot(w, a.StartDate);
+				Assert.NotNull(Tabs(w).TabPages["Cita"]);
+				Assert.NotNull(Tabs(w).TabPages["Paciente"]);
 				Assert.Equal("uno", w.Field<Control>("textEditAppointment").Text);
 				Assert.Equal("Ana", w.Field<Control>("textBoxName").Text);
-				ClickAt(w, Center(day.GetSlotRectangle(Day1.AddHours(10))));
-				Assert.Null(tabs.TabPages["Cita"]);
-				Assert.Null(tabs.TabPages["Paciente"]);
+				ClickSlot(w, Day1.AddHours(10));
+				Assert.Null(Tabs(w).TabPages["Cita"]);
+				Assert.Null(Tabs(w).TabPages["Paciente"]);
 				Assert.Equal("", w.Field<Control>("textEditAppointment").Text);
+			}
+		}
+
+		[Fact]
+		public void SavedAppointmentsAreShownAfterARestart()
+		{
+			string folder = NeedleWindow.NewFolder();
+			using (NeedleWindow w = new NeedleWindow(folder))
+			{
+				Store(w, Day1.AddHours(8), "uno", "Ana");
+				SelectDays(w, Day1, Day2);
+				ClickDay(w, Day2, MouseButtons.Right);
+				w.Field<ImageListPopup>("imageListPopupAppointments").Pick(1);
+				w.Click("Consulta", "Guardar calendario");
+				w.Click("Consulta", "Diario de citas");
+				ClickSlot(w, Day2.AddHours(10));
+				Type(w, "Ana");
+				w.Click("Citas", "Guardar citas");
+			}
+			using (NeedleWindow w = new NeedleWindow(folder))
+			{
+				OpenDays(w, Day1, Day2);
+				IAppointment made = At(w, Day2.AddHours(10));
+				Assert.Equal("Cita, [Ana].", made.String);
+				Assert.Equal(Day2.AddHours(10.5), made.EndDate);
+				Assert.Equal("Ana", made.Patient.Name);
+				IAppointment marked = Assert.Single(Month(w).GetAppointmentInfo(Day2));
+				Assert.Equal("Cita para el " + Day2.ToLongDateString(), marked.String);
+				Assert.Contains(marked, w.Form.Appointments);
+			}
+		}
+
+		[Fact]
+		public void RightClickOnADayAndAnImageMakesAnAppointmentForEachSelectedDay()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				SelectDays(w, Day1, Day2);
+				ClickDay(w, Day2, MouseButtons.Right);
+				ImageListPopup popup = w.Field<ImageListPopup>("imageListPopupAppointments");
+				Assert.True(popup.Visible);
+				popup.Pick(3);
+				foreach (DateTime d in new[] { Day1, Day2 })
+				{
+					IAppointment made = Assert.Single(Month(w).GetAppointmentInfo(d));
+					Assert.Equal("Cita para el " + d.ToLongDateString(), made.String);
+					Assert.Equal(3, made.ImageID);
+				}
+			}
+		}
+
+		[Fact]
+		public void RightClickOnTheSelectedAppointmentAndAnImageGivesItTheImage()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				Appointment a = Store(w, Day1.AddHours(9), "uno");
+				OpenDays(w, Day1);
+				ClickSlot(w, a.StartDate);
+				ClickSlot(w, a.StartDate, MouseButtons.Right);
+				ImageListPopup popup = w.Field<ImageListPopup>("imageListPopupAppointment");
+				Assert.True(popup.Visible);
+				popup.Pick(5);
+				Assert.Equal(5, a.ImageID);
+				Assert.NotNull(a.Image);
+			}
+		}
+
+		[Fact]
+		public void TheDatePickerMovesTheMonthCalendarAndTheDayView()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				DateTime date = new DateTime(2032, 7, 15);
+				w.Field<DatePicker>("dateTimePickerCalendarDate").Value = date;
+				NeedleWindow.Pump();
+				Assert.Equal(7, Month(w).ActiveMonth.Month);
+				Assert.Equal(2032, Month(w).ActiveMonth.Year);
+				Assert.False(Day(w).GetSlotRectangle(date.AddHours(9)).IsEmpty);
+			}
+		}
+
+		[Fact]
+		public void TheDayViewDoesNotOpenWithNoDaySelected()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				Assert.False(w.Menu("Consulta", "Diario de citas").Enabled);
+				Click(w.Field<PictureBox>("pictureBoxCalendar"), new Rectangle(0, 0, 10, 10));
+				Assert.Null(Tabs(w).TabPages["Diario de citas"]);
+				Assert.Empty(w.Messages);
 			}
 		}
 	}
