@@ -248,5 +248,38 @@ namespace needle.Tests
 				Assert.Empty(w.Messages);
 			}
 		}
+
+		[Fact]
+		public void ControlClickTogglesADayAndTheColumnsStopAtTheOptionsDays()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				DateTime first = new DateTime(2031, 3, 3), last = first.AddDays(7);
+				SelectDays(w, first, first.AddDays(1), first.AddDays(2), first.AddDays(3), first.AddDays(4), first.AddDays(5), first.AddDays(6), last);
+				Assert.Equal(needle.Define.Options.DaysToShow, Day(w).DaysToShow);
+				Assert.True(Day(w).GetSlotRectangle(last.AddHours(9)).IsEmpty);
+				Assert.Equal("No hay citas señaladas.", w.Field<StatusBarPanel>("StatusBarNeedlePanel").Text);
+				ClickDay(w, first, MouseButtons.Left, true);
+				Assert.Equal(7, Month(w).SelectedAppointments.Count);
+				Assert.True(Day(w).GetSlotRectangle(first.AddHours(9)).IsEmpty);
+				Assert.False(Day(w).GetSlotRectangle(last.AddHours(9)).IsEmpty);
+				ClickDay(w, last);
+				Assert.Equal(1, Day(w).DaysToShow);
+			}
+		}
+
+		[Fact]
+		public void ANewAppointmentIsDroppedWithEscapeOrNoText()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				OpenDays(w, Day1);
+				ClickSlot(w, Day1.AddHours(10));
+				Type(w, "Ana", Keys.Escape);
+				Type(w, " ");
+				Assert.Null(At(w, Day1.AddHours(10)));
+				Assert.Empty(w.Form.Appointments);
+			}
+		}
 	}
 }
