@@ -129,6 +129,7 @@ namespace needle.Tests
 				Appointment a = Store(w, Day1.AddHours(9), "uno");
 				OpenDays(w, Day1);
 				ClickSlot(w, a.StartDate);
+				Assert.True(Day(w).Focused, "the keys go elsewhere");
 				Type(w, "", Keys.F2);
 				Type(w, "s");
 				Assert.Equal("unos", a.String);

@@ -55,7 +55,8 @@ namespace needle.UI.Controls
 
 		/// <summary>
 		/// Shows a balloon over the icon. A balloon with no text is not shown; a tray that cannot
-		/// show it is no error.
+		/// show it is no error. Mono's balloon is a window that takes the focus when shown, so the
+		/// focus is given back to the control that had it (typing goes on where it was).
 		/// </summary>
 		public void ShowBalloon(string title, string text, NotifyInfoFlags type, int timeoutInMilliSeconds)
 		{
@@ -64,9 +65,20 @@ namespace needle.UI.Controls
 			ToolTipIcon icon = type == NotifyInfoFlags.Info ? ToolTipIcon.Info
 				: type == NotifyInfoFlags.Warning ? ToolTipIcon.Warning
 				: type == NotifyInfoFlags.Error ? ToolTipIcon.Error : ToolTipIcon.None;
+			Control focused = null;
+			foreach (Form form in Application.OpenForms)
+			{
+				Control c = form;
+				while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null)
+					c = ((ContainerControl)c).ActiveControl;
+				if (c.Focused)
+					focused = c;
+			}
 			try
 			{
 				_icon.ShowBalloonTip(Math.Max(0, timeoutInMilliSeconds), title ?? string.Empty, text, icon);
+				if (focused != null && !focused.IsDisposed && !focused.Focused && focused.CanFocus)
+					focused.Focus();
 			}
 			catch (Exception ex)
 			{
