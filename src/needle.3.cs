@@ -610,6 +610,7 @@ namespace needle.UI
 				settings.DtdProcessing   = DtdProcessing.Prohibit;
 				settings.XmlResolver     = null;
 				IList<Appointment> items = (List<Appointment>) serializer.Deserialize(XmlReader.Create(stream, settings));
+				stream.Close();
 				
 				foreach (Appointment item in items) 
 				{
@@ -662,6 +663,7 @@ namespace needle.UI
 				settings.DtdProcessing = DtdProcessing.Prohibit;
 				settings.XmlResolver = null;
 				IList<Patient> items = (List<Patient>) serializer.Deserialize(XmlReader.Create(stream, settings));
+				stream.Close();
 				foreach (Patient item in items) 
 				{
 					client.Set(new Patient(item.CODE, 

@@ -100,9 +100,23 @@ namespace needle.Tests
 			Pump();
 		}
 
+		/// <summary>Clicks a day of the month calendar, selecting it alone.</summary>
+		public void SelectDay(DateTime day)
+		{
+			needle.UI.Controls.Month.MonthCalendar calendar = Field<needle.UI.Controls.Month.MonthCalendar>("monthCalendarAppointment");
+			System.Drawing.Rectangle cell = calendar.GetDayRectangle(day);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(calendar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
+			Pump();
+		}
+
 		public void Dispose()
 		{
 			Form.Close();
+			// Tab panels the program took off their closed tabs outlive the form: dispose them, or
+			// they paint with its disposed image lists in the next window's message loop.
+			foreach (FieldInfo field in typeof(Needle).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				(field.GetValue(Form) as Control)?.Dispose();
 			Pump();
 			FlatMessageBox.Answer = null;
 		}
