@@ -150,6 +150,10 @@ namespace needle.Tests
 		public void Dispose()
 		{
 			Form.Close();
+			// Tab panels the program took off their closed tabs outlive the form: dispose them, or
+			// they paint with its disposed image lists in the next window's message loop.
+			foreach (FieldInfo field in typeof(Needle).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				(field.GetValue(Form) as Control)?.Dispose();
 			Pump();
 			FlatMessageBox.Answer = null;
 		}
