@@ -625,12 +625,12 @@ namespace needle.UI
 				{
 					static_menuCommandTabs.MenuCommands.Clear();
 				};
-				// Runs nCount - 8 times and always removes at index 8, so every entry after the
-				// first eight shifts down and is removed in turn. When nCount is 6 or 7 the loop
+				// Runs nCount - 6 times and always removes at index 6, so every entry after the
+				// six fixed ones shifts down and is removed in turn. When nCount is 6 the loop
 				// body never runs and only the tab submenu is cleared.
-				for (int i = 8; i < nCount; i++)
+				for (int i = 6; i < nCount; i++)
 				{
-					mc.MenuCommands.RemoveAt(8);
+					mc.MenuCommands.RemoveAt(6);
 				};
 			}
 		}

@@ -66,12 +66,23 @@ namespace needle.UI.Controls
 				: type == NotifyInfoFlags.Error ? ToolTipIcon.Error : ToolTipIcon.None;
 			try
 			{
-				_icon.ShowBalloonTip(Math.Max(0, timeoutInMilliSeconds), title ?? string.Empty, text, icon);
+				_icon.BalloonTipTitle = title ?? string.Empty;
+				_icon.BalloonTipText = text;
+				_icon.BalloonTipIcon = icon;
+				_icon.ShowBalloonTip(Math.Max(0, timeoutInMilliSeconds));
 			}
 			catch (Exception ex)
 			{
 				System.Diagnostics.Debug.Write(ex.Message);
 			}
+		}
+
+		/// <summary>
+		/// The text of the last balloon shown (for tests).
+		/// </summary>
+		internal string BalloonText
+		{
+			get { return _icon.BalloonTipText; }
 		}
 
 		/// <summary>
