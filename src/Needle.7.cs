@@ -447,8 +447,10 @@ namespace needle.UI
 		{
 			if (this.tabControlNeedle.SelectedTab != this.tabPageCalendarAppointment)
 			{
-				// Clears the appointment, and then the patient, before the tab is removed, because
-				// SelectedTab changes once the page is gone.
+				// Clears the appointment, and then the patient, before the tab is removed. Clearing
+				// the appointment already takes its tab away, and SelectedTab changes once the page
+				// is gone, so the page to close is kept first.
+				var selected = this.tabControlNeedle.SelectedTab;
 				if (this.tabControlNeedle.SelectedTab == this.tabPageAppointment)
 				{
 					NeedleAppointmentRefresh(null);
@@ -458,7 +460,7 @@ namespace needle.UI
 				{
 					NeedlePatientRefresh(null);
 				}
-				this.tabControlNeedle.TabPages.Remove(this.tabControlNeedle.SelectedTab);
+				this.tabControlNeedle.TabPages.Remove(selected);
 			}
 			// Always ends on the calendar tab, even when nothing was closed.
 			this.tabControlNeedle.SelectedTab = this.tabPageCalendarAppointment;

@@ -185,18 +185,21 @@ namespace needle.Tests
 				string calendar = "Calendario de la consulta";
 				Assert.False(window.Menu("Consulta", "Cerrar").Enabled);
 				Assert.False(window.Menu("Consulta", "Cerrar todo").Enabled);
-				window.Click("Citas", "Búsqueda de citas");
-				window.Click("Pacientes", "Búsqueda de pacientes");
+				MonthCalendar month = window.Field<MonthCalendar>("monthCalendarAppointment");
+				Rectangle today = month.GetDayRectangle(DateTime.Today);
+				Raise(month, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, today.X + 2, today.Y + 2, 0));
+				window.Click("Citas", "Diario de citas");
+				window.Click("Citas", "Nueva cita");
 				window.Click("Consulta", "Cerrar");
-				Assert.Equal(new[] { calendar, "Búsqueda de citas" }, Titles(tabs));
+				Assert.Equal(new[] { calendar, "Diario de citas" }, Titles(tabs));
 
 				// Each opening of Edición lists the tabs once under "Contenido" and leaves six entries.
 				MenuCommand edit = window.Menu("Edición");
 				for (int opening = 0; opening < 2; opening++)
 				{
 					edit.OnPopupStart();
-					Assert.Equal("Contenido", edit.MenuCommands[edit.MenuCommands.Count - 1].Text);
 					Assert.Equal(8, edit.MenuCommands.Count);
+					Assert.Equal("Contenido", edit.MenuCommands[7].Text);
 					MenuCommand[] listed = edit.MenuCommands[7].MenuCommands.Cast<MenuCommand>().ToArray();
 					Assert.Equal(Titles(tabs), listed.Select(c => c.Text));
 					edit.OnPopupEnd();
@@ -208,8 +211,8 @@ namespace needle.Tests
 				// The close button of the tab strip closes the selected tab, but not the calendar.
 				MouseEventArgs close = new MouseEventArgs(MouseButtons.Left, 1, tabs.Width - 12, 12, 0);
 				Raise(tabs, "OnMouseDown", close);
-				Assert.Equal(new[] { calendar, "Búsqueda de citas" }, Titles(tabs));
-				window.Click("Citas", "Búsqueda de citas");
+				Assert.Equal(new[] { calendar, "Diario de citas" }, Titles(tabs));
+				tabs.SelectedTab = tabs.TabPages["Diario de citas"];
 				Raise(tabs, "OnMouseDown", close);
 				Assert.Equal(new[] { calendar }, Titles(tabs));
 
