@@ -446,8 +446,10 @@ namespace needle.UI
 		{
 			if (this.tabControlNeedle.SelectedTab != this.tabPageCalendarAppointment)
 			{
-				// Clears the appointment, and then the patient, before the tab is removed, because
-				// SelectedTab changes once the page is gone.
+				// Clears the appointment, and then the patient, before the tab is removed. Clearing
+				// the appointment already takes its tab away, and SelectedTab changes once the page
+				// is gone, so the page to close is kept first.
+				var selected = this.tabControlNeedle.SelectedTab;
 				if (this.tabControlNeedle.SelectedTab == this.tabPageAppointment)
 				{
 					NeedleAppointmentRefresh(null);
@@ -457,7 +459,7 @@ namespace needle.UI
 				{
 					NeedlePatientRefresh(null);
 				}
-				this.tabControlNeedle.TabPages.Remove(this.tabControlNeedle.SelectedTab);
+				this.tabControlNeedle.TabPages.Remove(selected);
 			}
 			// Always ends on the calendar tab, even when nothing was closed.
 			this.tabControlNeedle.SelectedTab = this.tabPageCalendarAppointment;
@@ -624,12 +626,12 @@ namespace needle.UI
 				{
 					static_menuCommandTabs.MenuCommands.Clear();
 				};
-				// Runs nCount - 8 times and always removes at index 8, so every entry after the
-				// first eight shifts down and is removed in turn. When nCount is 6 or 7 the loop
+				// Runs nCount - 6 times and always removes at index 6, so every entry after the
+				// six fixed ones shifts down and is removed in turn. When nCount is 6 the loop
 				// body never runs and only the tab submenu is cleared.
-				for (int i = 8; i < nCount; i++)
+				for (int i = 6; i < nCount; i++)
 				{
-					mc.MenuCommands.RemoveAt(8);
+					mc.MenuCommands.RemoveAt(6);
 				};
 			}
 		}

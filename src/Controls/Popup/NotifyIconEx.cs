@@ -76,7 +76,10 @@ namespace needle.UI.Controls
 			}
 			try
 			{
-				_icon.ShowBalloonTip(Math.Max(0, timeoutInMilliSeconds), title ?? string.Empty, text, icon);
+				_icon.BalloonTipTitle = title ?? string.Empty;
+				_icon.BalloonTipText = text;
+				_icon.BalloonTipIcon = icon;
+				_icon.ShowBalloonTip(Math.Max(0, timeoutInMilliSeconds));
 				if (focused != null && !focused.IsDisposed && !focused.Focused && focused.CanFocus)
 					focused.Focus();
 			}
@@ -84,6 +87,14 @@ namespace needle.UI.Controls
 			{
 				System.Diagnostics.Debug.Write(ex.Message);
 			}
+		}
+
+		/// <summary>
+		/// The text of the last balloon shown (for tests).
+		/// </summary>
+		internal string BalloonText
+		{
+			get { return _icon.BalloonTipText; }
 		}
 
 		/// <summary>
