@@ -53,15 +53,7 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 			get { return style; }
 			set
 			{
-				if (style != null)
-				{
-					style.Changed -= OnStyleChanged;
-				}
-				style = value;
-				if (style != null)
-				{
-					style.Changed += OnStyleChanged;
-				}
+				style = StyleGuide.Follow(style, value, OnStyleChanged);
 				Invalidate();
 			}
 		}

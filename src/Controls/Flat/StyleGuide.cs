@@ -36,6 +36,16 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		/// <summary>Raised when a colour changes, so the controls using this style repaint.</summary>
 		internal event EventHandler Changed;
 
+		/// <summary>Moves a control's Changed handler from its old style to the new one.</summary>
+		internal static StyleGuide Follow(StyleGuide old, StyleGuide value, EventHandler changed)
+		{
+			if (old != null)
+				old.Changed -= changed;
+			if (value != null)
+				value.Changed += changed;
+			return value;
+		}
+
 		public StyleGuide()
 		{
 			Fill(Color.FromArgb(222, 217, 207), "BorderColor BorderHotColor ButtonBorderColor ButtonBorderHotColor ButtonPressedColor DataGridHeaderBackColor DataGridLineColor DataGridParentRowsBackColor EditButtonPressedColor PanelAssBottomAreaColor PanelBottomAreaColor");

@@ -9,10 +9,8 @@ namespace needle.UI.Controls.RibbonStyle
 	/// while pressed, img_back otherwise) with the picture (img, or Image) centred on it and the
 	/// Text below.
 	/// </summary>
-	public class RibbonButton : Button
+	public class RibbonButton : RibbonButtonBase
 	{
-		private bool hot;
-		private bool down;
 
 		public RibbonButton()
 		{
@@ -33,34 +31,6 @@ namespace needle.UI.Controls.RibbonStyle
 		public string InfoComment { get; set; }
 		public string InfoImage { get; set; }
 		public string InfoTitle { get; set; }
-
-		protected override void OnMouseEnter(EventArgs e)
-		{
-			hot = true;
-			Invalidate();
-			base.OnMouseEnter(e);
-		}
-
-		protected override void OnMouseLeave(EventArgs e)
-		{
-			hot = false;
-			Invalidate();
-			base.OnMouseLeave(e);
-		}
-
-		protected override void OnMouseDown(MouseEventArgs e)
-		{
-			down = e.Button == MouseButtons.Left;
-			Invalidate();
-			base.OnMouseDown(e);
-		}
-
-		protected override void OnMouseUp(MouseEventArgs e)
-		{
-			down = false;
-			Invalidate();
-			base.OnMouseUp(e);
-		}
 
 		protected override void OnPaint(PaintEventArgs e)
 		{

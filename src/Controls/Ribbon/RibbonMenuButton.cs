@@ -10,7 +10,7 @@ namespace needle.UI.Controls.RibbonStyle
 	/// hovered or pressed when ShowBase is None), ColorOn while hovered and ColorPress while
 	/// pressed, its image (Image, or ImageList/ImageIndex) at ImageLocation, and Title and Text.
 	/// </summary>
-	public class RibbonMenuButton : Button
+	public class RibbonMenuButton : RibbonButtonBase
 	{
 		public enum e_arrow { None, ToRight, ToDown }
 		public enum e_groupPos { None, Left, Center, Right, Top, Bottom }
@@ -18,8 +18,6 @@ namespace needle.UI.Controls.RibbonStyle
 		public enum e_showbase { None, Both }
 		public enum e_splitbutton { None, Yes }
 
-		private bool hot;
-		private bool down;
 		private bool isPressed;
 
 		public RibbonMenuButton()
@@ -62,34 +60,6 @@ namespace needle.UI.Controls.RibbonStyle
 		{
 			get { return isPressed; }
 			set { isPressed = value; Invalidate(); }
-		}
-
-		protected override void OnMouseEnter(EventArgs e)
-		{
-			hot = true;
-			Invalidate();
-			base.OnMouseEnter(e);
-		}
-
-		protected override void OnMouseLeave(EventArgs e)
-		{
-			hot = false;
-			Invalidate();
-			base.OnMouseLeave(e);
-		}
-
-		protected override void OnMouseDown(MouseEventArgs e)
-		{
-			down = e.Button == MouseButtons.Left;
-			Invalidate();
-			base.OnMouseDown(e);
-		}
-
-		protected override void OnMouseUp(MouseEventArgs e)
-		{
-			down = false;
-			Invalidate();
-			base.OnMouseUp(e);
 		}
 
 		protected override void OnClick(EventArgs e)

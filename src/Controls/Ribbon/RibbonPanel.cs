@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Windows.Forms;
 
 namespace needle.UI.Controls.RibbonStyle
 {
@@ -7,31 +6,12 @@ namespace needle.UI.Controls.RibbonStyle
 	/// A group panel of the ribbon: a rounded panel with a vertical gradient from BaseColor to
 	/// BaseColorOn and its Caption centred along the bottom in a small font.
 	/// </summary>
-	public class RibbonPanel : Panel
+	public class RibbonPanel : TabPanel
 	{
-		private Color baseColor = Color.FromArgb(215, 227, 242);
-		private Color baseColorOn = Color.FromArgb(215, 227, 242);
-		private string caption = string.Empty;
-
 		public RibbonPanel()
 		{
-			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
-				| ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
-			Opacity = 255;
-			Speed = 1;
-		}
-
-		public Color BaseColor { get { return baseColor; } set { baseColor = value; Invalidate(true); } }
-		public Color BaseColorOn { get { return baseColorOn; } set { baseColorOn = value; Invalidate(true); } }
-		public string Caption { get { return caption; } set { caption = value ?? string.Empty; Invalidate(); } }
-		public int Opacity { get; set; }
-		public int Speed { get; set; }
-
-		protected override void OnPaintBackground(PaintEventArgs e)
-		{
-			base.OnPaintBackground(e);
-			RibbonPaint.Panel(e.Graphics, ClientRectangle, baseColor, baseColorOn, 4);
-			RibbonPaint.Caption(e.Graphics, caption, this, ContentAlignment.BottomCenter);
+			radius = 4;
+			captionAlign = ContentAlignment.BottomCenter;
 		}
 	}
 }

@@ -12,6 +12,8 @@ namespace needle.UI.Controls.RibbonStyle
 		private Color baseColor = Color.FromArgb(215, 227, 242);
 		private Color baseColorOn = Color.FromArgb(215, 227, 242);
 		private string caption = string.Empty;
+		internal int radius;
+		internal ContentAlignment captionAlign = ContentAlignment.TopLeft;
 
 		public TabPanel()
 		{
@@ -30,8 +32,8 @@ namespace needle.UI.Controls.RibbonStyle
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
 			base.OnPaintBackground(e);
-			RibbonPaint.Panel(e.Graphics, ClientRectangle, baseColor, baseColorOn, 0);
-			RibbonPaint.Caption(e.Graphics, caption, this, ContentAlignment.TopLeft);
+			RibbonPaint.Panel(e.Graphics, ClientRectangle, baseColor, baseColorOn, radius);
+			RibbonPaint.Caption(e.Graphics, caption, this, captionAlign);
 		}
 	}
 }
