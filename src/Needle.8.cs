@@ -235,7 +235,9 @@ namespace needle.UI
             this.dataGridViewAppointments.SelectionChanged     += new EventHandler(dataGridViewAppointments_SelectionChanged);
             this.dataGridViewAppointments.MouseDoubleClick     += new MouseEventHandler(dataGridViewAppointments_MouseDoubleClick);
 
-            propertyGrid.DataBindings.Add("SelectedObject", bindingListAppointments, null);
+            // Shown only: under Mono a write-back of the whole item fails and cancels validation,
+            // and with it every close of the form.
+            propertyGrid.DataBindings.Add("SelectedObject", bindingListAppointments, null, false, DataSourceUpdateMode.Never);
 
             bindingListAppointments_UpdatePaging();
 
@@ -293,7 +295,9 @@ namespace needle.UI
             this.dataGridViewPatients.SelectionChanged += new EventHandler(dataGridViewPatients_SelectionChanged);
             this.dataGridViewPatients.MouseDoubleClick += new MouseEventHandler(dataGridViewPatients_MouseDoubleClick);
 
-            propertyGrid.DataBindings.Add("SelectedObject", bindingListPatients, null);
+            // Shown only: under Mono a write-back of the whole item fails and cancels validation,
+            // and with it every close of the form.
+            propertyGrid.DataBindings.Add("SelectedObject", bindingListPatients, null, false, DataSourceUpdateMode.Never);
 
             bindingListPatients_UpdatePaging();
 

@@ -224,9 +224,11 @@ namespace needle.UI.Controls.Magic.Menu
 			Invalidate();
 			if (!mc.Enabled)
 				return;
+			Control field = TakeFocus();
 			if (mc.MenuCommands.Count == 0)
 			{
 				mc.PerformClick();
+				GiveFocus(field);
 				return;
 			}
 			if (popup != null)
@@ -239,6 +241,7 @@ namespace needle.UI.Controls.Magic.Menu
 				hot = HitTest(PointToClient(MousePosition));
 				Invalidate();
 				mc.OnPopupEnd();
+				GiveFocus(field);
 			};
 			open = index;
 			Invalidate();
@@ -258,6 +261,27 @@ namespace needle.UI.Controls.Magic.Menu
 					popup.Show(this, new Point(r.Left, r.Bottom), ToolStripDropDownDirection.BelowRight);
 					break;
 			}
+		}
+
+		/// <summary>
+		/// Takes the focus from the form's focused field, so that the field is validated (its
+		/// Validated handlers store what was typed) before a command runs, as the commands' own
+		/// call of the form's Validate() does on .NET but not under Mono. Returns the field.
+		/// </summary>
+		private Control TakeFocus()
+		{
+			Form form = FindForm();
+			Control field = form == null ? null : form.ActiveControl;
+			if (field != null && field != this)
+				Focus();
+			return field;
+		}
+
+		/// <summary>Gives the focus back to the field while the menu still holds it.</summary>
+		private void GiveFocus(Control field)
+		{
+			if (field != null && Focused && !field.IsDisposed && field.FindForm() == FindForm() && field.CanFocus)
+				field.Focus();
 		}
 
 		/// <summary>

@@ -125,7 +125,9 @@ namespace needle.UI.Controls.RibbonStyle
 			int index = ImageList == null ? -1 : ImageIndex >= 0 ? ImageIndex
 				: string.IsNullOrEmpty(ImageKey) ? -1 : ImageList.Images.IndexOfKey(ImageKey);
 			bool fromList = index >= 0 && index < ImageList.Images.Count;
-			Image picture = fromList ? null : Image;
+			// An index past the list (as while the form disposes its image lists) draws no image;
+			// Mono's Image would throw for it.
+			Image picture = fromList || index >= 0 ? null : Image;
 			Size imageSize = fromList ? ImageList.ImageSize : picture != null ? picture.Size : Size.Empty;
 			if (MaxImageSize.X > 0 && MaxImageSize.Y > 0)
 			{
