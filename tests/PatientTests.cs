@@ -104,11 +104,7 @@ namespace needle.Tests
 
 				Assert.Contains("Ana Pérez", w.Field<needle.UI.Controls.TextBox.LinkTextBox>("linkTextBoxName").AutoCompleteCustomSource.Cast<string>());
 				w.Click("Pacientes", "Búsqueda de pacientes");
-				Type(w, "promptedTextBoxPatientsSearch", "Ana");
-				w.Field<Button>("ribbonMenuButtonPatientSearch").PerformClick();
-				NeedleWindow.Pump();
-				DataGridView grid = w.Field<DataGridView>("dataGridViewPatients");
-				Assert.Equal(new[] { "Ana Pérez" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((IPatient)r.DataBoundItem).Name));
+				Assert.Equal(new[] { "Ana Pérez" }, Search(w, "Ana", ""));
 				Assert.Empty(w.Messages);
 			}
 			using (NeedleWindow w = new NeedleWindow(folder))
@@ -144,10 +140,11 @@ namespace needle.Tests
 		{
 			using (NeedleWindow w = new NeedleWindow())
 			{
-				Patient luis = new Patient("Luis");
-				List<IAppointment> booked = Book(w, luis, new Patient("Eva"), new Patient("Luis"));
-				w.Form.Patient = luis;
+				List<IAppointment> booked = Book(w, new Patient("Luis"), new Patient("Eva"), new Patient("Luis"));
+				w.Click("Pacientes", "Búsqueda de pacientes");
+				Assert.Equal(new[] { "Luis", "Luis" }, Search(w, "Lu", ""));
 				w.Click("Pacientes", "Editar paciente..");
+				Assert.Equal("Luis", w.Field<Control>("textBoxName").Text);
 				DataGridView grid = w.Field<DataGridView>("dataGridViewAppointmentsPatient");
 				w.Field<Button>("ribbonMenuButtonPatientAppointmentsEdit").PerformClick();
 				NeedleWindow.Pump();
@@ -175,7 +172,8 @@ namespace needle.Tests
 				w.Click("Pacientes", "Eliminar paciente..");
 				Assert.Equal(new[] { "Desea eliminar paciente?" }, w.Messages);
 				Assert.Single(Stored(w));
-				w.Form.Patient = Stored(w)[0];
+				w.Click("Pacientes", "Búsqueda de pacientes");
+				Search(w, "Eva", "");
 				w.Answer = DialogResult.Yes;
 				w.Click("Pacientes", "Eliminar paciente..");
 				Assert.Empty(Stored(w));
@@ -200,6 +198,29 @@ namespace needle.Tests
 				Assert.Equal("Paciente", SelectedTab(w));
 				w.Click("Pacientes", "Cerrar paciente");
 				Assert.Equal("Cita", SelectedTab(w));
+			}
+		}
+
+		static IEnumerable<string> Search(NeedleWindow w, string name, string code)
+		{
+			Type(w, "promptedTextBoxPatientsSearch", name);
+			Type(w, "promptedTextBoxPatientsCODE", code);
+			w.Field<Button>("ribbonMenuButtonPatientSearch").PerformClick();
+			NeedleWindow.Pump();
+			return w.Field<DataGridView>("dataGridViewPatients").Rows.Cast<DataGridViewRow>().Select(r => ((IPatient)r.DataBoundItem).Name).OrderBy(n => n);
+		}
+
+		[Fact]
+		public void PatientSearchFindsByCodePrefixOrByNamePrefixAndTheNameWins()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				Book(w, new Patient("A1", "Ana", "", "", "", DateTime.Today, ""), new Patient("B2", "Anabel", "", "", "", DateTime.Today, ""),
+					new Patient("A10", "Luis", "", "", "", DateTime.Today, ""));
+				w.Click("Pacientes", "Búsqueda de pacientes");
+				Assert.Equal(new[] { "Ana", "Luis" }, Search(w, "", "A1"));
+				Assert.Equal(new[] { "Ana", "Anabel" }, Search(w, "Ana", ""));
+				Assert.Equal(new[] { "Luis" }, Search(w, "Lu", "B2"));
 			}
 		}
 

@@ -272,6 +272,8 @@ namespace needle.UI.Controls.Magic.Menu
 		{
 			Form form = FindForm();
 			Control field = form == null ? null : form.ActiveControl;
+			while (field is ContainerControl && ((ContainerControl)field).ActiveControl != null)
+				field = ((ContainerControl)field).ActiveControl;
 			if (field != null && field != this)
 				Focus();
 			return field;
