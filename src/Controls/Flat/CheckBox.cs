@@ -9,11 +9,10 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 	/// A flat check box: a square box, a check mark and the text, in the colours of its Style
 	/// (or its own colours when it has none). Toggles on click and on Space unless ReadOnly.
 	/// </summary>
-	public class CheckBox : Control
+	public class CheckBox : FlatControl
 	{
 		private bool isChecked;
 		private bool hot;
-		private StyleGuide style;
 
 		public event EventHandler CheckedChanged;
 
@@ -61,21 +60,6 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		public Color EditReadOnlyColor { get; set; }
 		public Color FlashColor { get; set; }
 		public Color TextColor { get; set; }
-
-		public StyleGuide Style
-		{
-			get { return style; }
-			set
-			{
-				style = StyleGuide.Follow(style, value, OnStyleChanged);
-				Invalidate();
-			}
-		}
-
-		private void OnStyleChanged(object sender, EventArgs e)
-		{
-			Invalidate();
-		}
 
 		protected override void OnClick(EventArgs e)
 		{
@@ -180,16 +164,7 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		/// <summary>The Style's colour when there is a Style, otherwise the control's own.</summary>
 		private Color C(Func<StyleGuide, Color> styled, Color own)
 		{
-			return style != null ? styled(style) : own;
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && style != null)
-			{
-				style.Changed -= OnStyleChanged;
-			}
-			base.Dispose(disposing);
+			return Style != null ? styled(Style) : own;
 		}
 	}
 }

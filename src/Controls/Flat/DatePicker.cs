@@ -9,10 +9,9 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 	/// forwards to it (clamped to the dates it accepts) and DateChanged is raised whenever its
 	/// value changes, by code or by the user.
 	/// </summary>
-	public class DatePicker : Control
+	public class DatePicker : FlatControl
 	{
 		private readonly DateTimePicker inner = new DateTimePicker();
-		private StyleGuide style;
 		private Color textColor;
 
 		public event EventHandler DateChanged;
@@ -71,16 +70,6 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 			set { inner.Enabled = !value; }
 		}
 
-		public StyleGuide Style
-		{
-			get { return style; }
-			set
-			{
-				style = StyleGuide.Follow(style, value, OnStyleChanged);
-				ApplyColors();
-			}
-		}
-
 		public bool AcceptsPlussKey { get; set; }
 		public Color BorderColor { get; set; }
 		public Color BorderHotColor { get; set; }
@@ -117,7 +106,7 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 			set { textColor = value; ApplyColors(); }
 		}
 
-		private void OnStyleChanged(object sender, EventArgs e)
+		protected override void OnStyleChanged()
 		{
 			ApplyColors();
 		}
@@ -125,20 +114,11 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		/// <summary>Gives the inner picker the style's text colour.</summary>
 		private void ApplyColors()
 		{
-			Color fore = style != null ? style.TextColor : textColor;
+			Color fore = Style != null ? Style.TextColor : textColor;
 			if (fore.A == 255)
 			{
 				inner.ForeColor = fore;
 			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && style != null)
-			{
-				style.Changed -= OnStyleChanged;
-			}
-			base.Dispose(disposing);
 		}
 	}
 }

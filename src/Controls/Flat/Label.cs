@@ -9,12 +9,11 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 	/// A flat label: its Text drawn with a horizontal alignment on LabelColor, in the colours of
 	/// its Style (or its own colours when it has none).
 	/// </summary>
-	public class Label : Control
+	public class Label : FlatControl
 	{
 		private HorizontalAlignment textAlign = HorizontalAlignment.Left;
 		private Color labelColor = Color.Transparent;
 		private Color textColor = Color.Black;
-		private StyleGuide style;
 
 		public Label()
 		{
@@ -48,21 +47,6 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 			set { textAlign = value; Invalidate(); }
 		}
 
-		public StyleGuide Style
-		{
-			get { return style; }
-			set
-			{
-				style = StyleGuide.Follow(style, value, OnStyleChanged);
-				Invalidate();
-			}
-		}
-
-		private void OnStyleChanged(object sender, EventArgs e)
-		{
-			Invalidate();
-		}
-
 		protected override void OnTextChanged(EventArgs e)
 		{
 			Invalidate();
@@ -71,7 +55,7 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			Color back = style != null ? style.LabelColor : LabelColor;
+			Color back = Style != null ? Style.LabelColor : LabelColor;
 			if (back.A > 0)
 			{
 				using (Brush b = new SolidBrush(back))
@@ -79,20 +63,11 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 					e.Graphics.FillRectangle(b, ClientRectangle);
 				}
 			}
-			Color text = !Enabled ? SystemColors.GrayText : style != null ? style.TextColor : TextColor;
+			Color text = !Enabled ? SystemColors.GrayText : Style != null ? Style.TextColor : TextColor;
 			TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine;
 			flags |= textAlign == HorizontalAlignment.Right ? TextFormatFlags.Right
 				: textAlign == HorizontalAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
 			TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, text, flags);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && style != null)
-			{
-				style.Changed -= OnStyleChanged;
-			}
-			base.Dispose(disposing);
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 	/// A flat tab control: a header strip with one header per page (icon and title) and a close
 	/// button raising ClosePressed; below it, the selected page fills the rest of the control.
 	/// </summary>
-	public class TabControl : Control
+	public class TabControl : FlatControl
 	{
 		/// <summary>How the tab control looks.</summary>
 		public enum VisualAppearance
@@ -24,7 +24,6 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		private readonly TabPageCollection pages;
 		private TabPage selected;
 		private ImageList imageList;
-		private StyleGuide style;
 		private bool boldSelectedPage;
 		private bool closeHot;
 
@@ -69,16 +68,6 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 			set { imageList = value; Invalidate(); }
 		}
 
-		public StyleGuide Style
-		{
-			get { return style; }
-			set
-			{
-				style = StyleGuide.Follow(style, value, OnStyleChanged);
-				Invalidate();
-			}
-		}
-
 		/// <summary>The page shown. Setting a page of the control shows it and hides the others.</summary>
 		public TabPage SelectedTab
 		{
@@ -107,11 +96,6 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		public override Rectangle DisplayRectangle
 		{
 			get { return new Rectangle(0, HeaderHeight, Width, Math.Max(0, Height - HeaderHeight)); }
-		}
-
-		private void OnStyleChanged(object sender, EventArgs e)
-		{
-			Invalidate();
 		}
 
 		private void Show(TabPage page)
@@ -250,7 +234,7 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		{
 			Graphics g = e.Graphics;
 			int h = HeaderHeight;
-			Color border = style != null ? ControlPaint.Dark(style.BorderColor, 0.1f) : SystemColors.ControlDark;
+			Color border = Style != null ? ControlPaint.Dark(Style.BorderColor, 0.1f) : SystemColors.ControlDark;
 			using (Brush back = new SolidBrush(BackColor))
 			{
 				g.FillRectangle(back, 0, 0, Width, h);
@@ -304,15 +288,6 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 				g.DrawLine(cross, c.X + 4, c.Y + 4, c.Right - 5, c.Bottom - 5);
 				g.DrawLine(cross, c.Right - 5, c.Y + 4, c.X + 4, c.Bottom - 5);
 			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && style != null)
-			{
-				style.Changed -= OnStyleChanged;
-			}
-			base.Dispose(disposing);
 		}
 	}
 
