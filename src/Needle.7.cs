@@ -197,8 +197,7 @@ namespace needle.UI
 		protected void OnMenuButtonConnectUpdate(Object sender, EventArgs e)
 		{
 			MenuCommand mc = sender as MenuCommand;
-			// This handler only ever disables the command. Once disabled it stays disabled until
-			// something else sets Enabled back.
+			mc.Enabled = true;
 			if (this.client == null) { mc.Enabled = false; }
 		}
 		#endregion

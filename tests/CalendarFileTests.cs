@@ -115,6 +115,24 @@ namespace needle.Tests
 		}
 
 		[Fact]
+		public void CalendarCommandsAreEnabledAgainOnceACalendarOpensAfterAnUnreadableOne()
+		{
+			using (NeedleWindow window = new NeedleWindow())
+			{
+				string good = window.CalendarFile, bad = Path.Combine(window.Folder, "bad.indb");
+				File.WriteAllText(bad, "garbage");
+				window.Open(bad);
+				Assert.Null(window.Field<object>("client"));
+				Assert.False(window.Menu("Citas").Enabled);
+				Assert.False(window.Menu("Consulta", "Guardar calendario").Enabled);
+				HandOver(window, good);
+				Assert.True(window.Menu("Citas").Enabled);
+				Assert.True(window.Menu("Edición").Enabled);
+				Assert.True(window.Menu("Consulta", "Guardar calendario").Enabled);
+			}
+		}
+
+		[Fact]
 		public void SaveCalendarAsWritesACopyThatOpensWithTheSameContent()
 		{
 			using (NeedleWindow window = new NeedleWindow())
