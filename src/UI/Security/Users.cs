@@ -68,7 +68,7 @@ namespace needle.UI.Security
 			Button close = NewButton("Cerrar", 293, 215, 75);
 			close.DialogResult = DialogResult.Cancel;
 
-			_status.SetBounds(12, 219, 275, 20);
+			_status.SetBounds(12, 215, 275, 30);
 
 			Controls.AddRange(new Control[] { _list, userLabel, _userName, passwordLabel, _password, add, change, remove, close, _status });
 			CancelButton = close;
