@@ -90,6 +90,9 @@ public partial class Needle : Form {
 		dataGridViewAppointmentsPatient.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders;
 		dataGridViewAppointmentsPatient.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 		dataGridViewAppointmentsPatient.AutoResizeColumns( DataGridViewAutoSizeColumnsMode.ColumnHeader );
+		// Unhooked first, so every click leaves the grid with one handler each.
+		dataGridViewAppointmentsPatient.SelectionChanged -= new System.EventHandler(this.dataGridViewAppointmentsPatient_SelectionChanged);
+		dataGridViewAppointmentsPatient.MouseDoubleClick -= new System.Windows.Forms.MouseEventHandler(this.dataGridViewAppointmentsPatient_MouseDoubleClick);
 		dataGridViewAppointmentsPatient.SelectionChanged += new System.EventHandler(this.dataGridViewAppointmentsPatient_SelectionChanged);
 		dataGridViewAppointmentsPatient.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.dataGridViewAppointmentsPatient_MouseDoubleClick);
 		// Binds the grid to a live db4o list of the current Patient's appointments. Columns are
@@ -500,6 +503,7 @@ public partial class Needle : Form {
 			string DatabaseFileFileName = client.ToString();
 			// The database is closed before defragmenting the file it uses.
 			NeedleClose();
+			bool compacted = true;
 			try {
 				if (System.IO.Directory.Exists(backupDirectoryName)) {
 					System.IO.Directory.Delete(backupDirectoryName);
@@ -509,12 +513,17 @@ public partial class Needle : Form {
 					Db4objects.Db4o.Defragment.Defragment.Defrag(DatabaseFileFileName);
 				}
 			}
-			catch { }
-			// The file is reopened and the calendar reloaded even when the compaction step threw,
-			// because any exception above is swallowed.
+			catch (Exception ex) {
+				compacted = false;
+				needle.UI.Controls.Flat.Windows.Forms.MessageBox.Show("No se pudo compactar el calendario. " + ex.Message, styleGuideNeedle);
+			}
+			// The file is reopened and the calendar reloaded even when the compaction step threw;
+			// success is told only when it did not.
 			NeedleOpen(DatabaseFileFileName);
 			NeedleAppointmentsRefresh(monthCalendarAppointment.SelectedAppointments);
-			NotifyText("needle", "Compactación realizada.");
+			if (compacted) {
+				NotifyText("needle", "Compactación realizada.");
+			}
 		}
 	}
 		

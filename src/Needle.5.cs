@@ -153,10 +153,10 @@ namespace needle.UI
                         client.Ext().Purge(Appointment);
                     }
 
-                    // A failed commit rolls the transaction back and is otherwise silent; the
-                    // appointment then stays in the database.
+                    // A failed commit rolls the transaction back and says so; the appointment
+                    // then stays in the database.
                     try { client.Commit(); }
-                    catch { client.Rollback(); }
+                    catch (Exception ex) { client.Rollback(); MessageBox.Show("No se pudo eliminar la cita. " + ex.Message, styleGuideNeedle); }
                 }
             }
         }
@@ -181,7 +181,7 @@ namespace needle.UI
                     }
 
                     try { client.Commit(); }
-                    catch { client.Rollback(); }
+                    catch (Exception ex) { client.Rollback(); MessageBox.Show("No se pudo eliminar el paciente. " + ex.Message, styleGuideNeedle); }
                 }
             }
         }
@@ -378,8 +378,7 @@ namespace needle.UI
         }
 
         /// <summary>
-        /// Finds a patient by code, but the shortcut still compares the linked patient's Name, not
-        /// its CODE, with _id.
+        /// Finds a patient by code; the appointment's own patient wins on a case-insensitive match.
         /// </summary>
         private IPatient NeedlePatientLookupCode(string _id)
         {
@@ -387,7 +386,7 @@ namespace needle.UI
             {
                 if (Appointment.Patient != null)
                 {
-                    if (Appointment.Patient.Name.ToLower() == _id.ToLower()) { return Appointment.Patient; }
+                    if (string.Equals(Appointment.Patient.CODE, _id, StringComparison.CurrentCultureIgnoreCase)) { return Appointment.Patient; }
                     else
                     {
                         // An empty name argument with a code makes the query match by code.

@@ -131,9 +131,10 @@ namespace needle.UI
 					}
 					((TabControl)Ctrl).BackColor = Color.FromArgb(R + 4, G + 3, B + 3);
 					
-					if (typeof(TabPage) == Ctrl.GetType())
+					// The pages of the tab control are its child controls.
+					if (Ctrl.HasChildren)
 					{
-						for (i = 0; i < ((TabPage)Ctrl).Controls.Count; i++)
+						for (i = 0; i < Ctrl.Controls.Count; i++)
 						{
 							Pag = (TabPage)Ctrl.Controls[i];
 							
@@ -282,7 +283,7 @@ namespace needle.UI
 						((TabPanel)Ctrl).BaseColor = Color.FromArgb(R, G, B);
 						((TabPanel)Ctrl).BaseColorOn = Color.FromArgb(R + 16, G + 11, B + 6);
 						
-						foreach (Control c in control.Controls)
+						foreach (Control c in Ctrl.Controls)
         				{
         					if (typeof(RibbonButton) == c.GetType())
 	        				{

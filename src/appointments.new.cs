@@ -123,12 +123,12 @@ namespace needle.UI
             progressBarAppointments.Value = 0;
             progressBarAppointments.Visible = false;
 
-            // A failed commit is rolled back and the exception is swallowed, so the caller gets
-            // the list back with no sign of failure.
+            // A failed commit is rolled back and the user is told; the caller gets the list back.
             try {
                 client.Commit();
-            } catch {
+            } catch (Exception ex) {
                 client.Rollback();
+                needle.UI.Controls.Flat.Windows.Forms.MessageBox.Show("No se pudieron guardar las citas. " + ex.Message, styleGuideNeedle);
             }
 
             return list;
@@ -181,8 +181,9 @@ namespace needle.UI
 
             try {
                 client.Commit();
-            } catch {
+            } catch (Exception ex) {
                 client.Rollback();
+                needle.UI.Controls.Flat.Windows.Forms.MessageBox.Show("No se pudieron guardar las citas. " + ex.Message, styleGuideNeedle);
             }
 
             return list;

@@ -605,12 +605,15 @@ namespace needle.UI
 			try 
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(List<Appointment>));
-				FileStream stream        = new FileStream(XmlFileName, FileMode.Open);
-				XmlReaderSettings settings = new XmlReaderSettings();
-				settings.DtdProcessing   = DtdProcessing.Prohibit;
-				settings.XmlResolver     = null;
-				IList<Appointment> items = (List<Appointment>) serializer.Deserialize(XmlReader.Create(stream, settings));
-				stream.Close();
+				IList<Appointment> items;
+				using (FileStream stream = new FileStream(XmlFileName, FileMode.Open))
+				{
+					XmlReaderSettings settings = new XmlReaderSettings();
+					settings.DtdProcessing   = DtdProcessing.Prohibit;
+					settings.XmlResolver     = null;
+					items = (List<Appointment>) serializer.Deserialize(XmlReader.Create(stream, settings));
+					stream.Close();
+				}
 				
 				foreach (Appointment item in items) 
 				{
@@ -636,16 +639,18 @@ namespace needle.UI
 			try 
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(List<Appointment>));
-				StreamWriter stream      = new StreamWriter(XmlFileName);
-				IObjectSet items         = client.Get(typeof(IAppointment));
-				IList<Appointment> list  = new List<Appointment>();
-				
-				foreach (Appointment item in items) 
+				using (StreamWriter stream = new StreamWriter(XmlFileName))
 				{
-					list.Add(item);
+					IObjectSet items         = client.Get(typeof(IAppointment));
+					IList<Appointment> list  = new List<Appointment>();
+				
+					foreach (Appointment item in items) 
+					{
+						list.Add(item);
+					}
+					serializer.Serialize(stream, list);
+					stream.Close();
 				}
-				serializer.Serialize(stream, list);
-				stream.Close();
 			} 
 			catch 
 			{
@@ -658,12 +663,15 @@ namespace needle.UI
 			try 
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(List<Patient>));
-				FileStream stream = new FileStream(XmlFileName, FileMode.Open);
-				XmlReaderSettings settings = new XmlReaderSettings();
-				settings.DtdProcessing = DtdProcessing.Prohibit;
-				settings.XmlResolver = null;
-				IList<Patient> items = (List<Patient>) serializer.Deserialize(XmlReader.Create(stream, settings));
-				stream.Close();
+				IList<Patient> items;
+				using (FileStream stream = new FileStream(XmlFileName, FileMode.Open))
+				{
+					XmlReaderSettings settings = new XmlReaderSettings();
+					settings.DtdProcessing = DtdProcessing.Prohibit;
+					settings.XmlResolver = null;
+					items = (List<Patient>) serializer.Deserialize(XmlReader.Create(stream, settings));
+					stream.Close();
+				}
 				foreach (Patient item in items) 
 				{
 					client.Set(new Patient(item.CODE, 
@@ -688,16 +696,18 @@ namespace needle.UI
 			try 
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(List<Patient>));
-				StreamWriter stream = new StreamWriter(XmlFileName);
-				IObjectSet items = client.Get(typeof(IPatient));
-
-				IList<Patient> list = new List<Patient>();
-				foreach (Patient item in items) 
+				using (StreamWriter stream = new StreamWriter(XmlFileName))
 				{
-					list.Add(item);
+					IObjectSet items = client.Get(typeof(IPatient));
+
+					IList<Patient> list = new List<Patient>();
+					foreach (Patient item in items) 
+					{
+						list.Add(item);
+					}
+					serializer.Serialize(stream, list);
+					stream.Close();
 				}
-				serializer.Serialize(stream, list);
-				stream.Close();
 			} 
 			catch 
 			{
