@@ -203,7 +203,7 @@ public partial class Needle : Form {
 	{
 		progressBarAppointments.Value = 0;
 		progressBarAppointments.Visible = true;
-		progressBarAppointments.Maximum = monthCalendarAppointment.SelectedAppointments.Count + 1;;
+		progressBarAppointments.Maximum = monthCalendarAppointment.SelectedAppointments.Count * Define.Options.DaysToShow + 1;;
 
 		if (monthCalendarAppointment.SelectedAppointments.Count > 0) {
 			// Each pass creates one generated appointment, with its own new patient, for every
@@ -420,12 +420,10 @@ public partial class Needle : Form {
 			dayCalendarAppointments.FinishEditing(true);
 		}
 
-		// When an appointment is current, only its patient is saved and the standalone Patient is
-		// ignored.
-		if (Appointment != null) {
-			if (Appointment.Patient != null) {
-				Appointment.Patient = NeedlePatientRefresh(NeedlePatientUpdate(Appointment.Patient));
-			}
+		// When the current appointment has a patient, only that patient is saved; otherwise the
+		// standalone Patient is, as the edit shows it.
+		if (Appointment != null && Appointment.Patient != null) {
+			Appointment.Patient = NeedlePatientRefresh(NeedlePatientUpdate(Appointment.Patient));
 		}
 		else
 		if (Patient != null) {

@@ -231,10 +231,10 @@ namespace needle.UI
             client.Ext().Refresh(appointment, 0);
             progressBarAppointments.Value++;
 
-            // On failure the transaction is rolled back silently; the method still returns the
-            // same object as if it had been saved.
+            // On failure the transaction is rolled back and the user is told; the method still
+            // returns the same object.
             try { client.Commit(); }
-            catch { client.Rollback(); }
+            catch (Exception ex) { client.Rollback(); MessageBox.Show("No se pudo guardar la cita. " + ex.Message, styleGuideNeedle); }
             progressBarAppointments.Value++;
 
             progressBarAppointments.Value = 0;
@@ -270,7 +270,7 @@ namespace needle.UI
             progressBarAppointments.Value++;
 
             try { client.Commit(); }
-            catch { client.Rollback(); }
+            catch (Exception ex) { client.Rollback(); MessageBox.Show("No se pudo guardar el paciente. " + ex.Message, styleGuideNeedle); }
             progressBarAppointments.Value++;
 
             progressBarAppointments.Value = 0;
@@ -561,9 +561,9 @@ namespace needle.UI
                 // there was no appointment selected
                 else
                 {
-                    // Converts the mouse position to this form's coordinates before asking the
-                    // calendar for the time under it.
-                    Point p = PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+                    // Converts the mouse position to the day calendar's coordinates before asking it
+                    // for the time under it.
+                    Point p = dayCalendarAppointments.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
 
                     DateTime time = dayCalendarAppointments.GetTimeAt(p.X, p.Y);
 
@@ -582,7 +582,7 @@ namespace needle.UI
         /// </summary>
         private void OnAppointment_Click(object sender, MouseEventArgs e)
         {
-            Point p = PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+            Point p = Control.MousePosition;
 
             if (e.Button == MouseButtons.Right)
             {
@@ -892,9 +892,9 @@ namespace needle.UI
             string _Message = string.Empty;
             if (list != null)
             {
-                // Throws NullReferenceException when no appointment is open, so callers must set
-                // Appointment before calling this.
-                if (Appointment.Date == DateTime.Now.Date)
+                // The day is the date picker's, as for the selected days, so no open appointment
+                // is needed.
+                if (dateTimePickerCalendarDate.Value.Date == DateTime.Now.Date)
                 {
                     if (Appointments == null || Appointments.Count == 0)
                     {
@@ -902,7 +902,7 @@ namespace needle.UI
                         // it stays general.
                         if (monthCalendarAppointment.SelectedAppointments.Count == 1)
                         {
-                            _Message = "No hay citas para hoy " + Appointment.Date.ToString("dddd") + ", " + Appointment.Date.Day + " de " + Appointment.Date.ToString("MMMM") + ".";
+                            _Message = "No hay citas para hoy " + dateTimePickerCalendarDate.Value.ToString("dddd") + ", " + dateTimePickerCalendarDate.Value.Day + " de " + dateTimePickerCalendarDate.Value.ToString("MMMM") + ".";
                         }
                         else { _Message = "No hay citas para hoy."; }
                     }
@@ -910,8 +910,8 @@ namespace needle.UI
                     {
                         if (monthCalendarAppointment.SelectedAppointments.Count == 1)
                         {
-                            if (Appointments.Count > 1) { _Message = Appointments.Count + " citas para hoy " + Appointment.Date.ToLongDateString() + ". "; }
-                            else { _Message = Appointments.Count + " citas para hoy " + Appointment.Date.ToLongDateString() + ". "; }
+                            if (Appointments.Count > 1) { _Message = Appointments.Count + " citas para hoy " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". "; }
+                            else { _Message = Appointments.Count + " citas para hoy " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". "; }
                         }
                         else
                         {
@@ -935,7 +935,7 @@ namespace needle.UI
                     {
                         if (monthCalendarAppointment.SelectedAppointments.Count == 1)
                         {
-                            _Message = "No hay citas el " + Appointment.Date.ToString("dddd") + ", " + Appointment.Date.Day + " de " + Appointment.Date.ToString("MMMM") + ".";
+                            _Message = "No hay citas el " + dateTimePickerCalendarDate.Value.ToString("dddd") + ", " + dateTimePickerCalendarDate.Value.Day + " de " + dateTimePickerCalendarDate.Value.ToString("MMMM") + ".";
                         }
                         else { _Message = "No hay citas señaladas."; }
                     }
@@ -943,7 +943,7 @@ namespace needle.UI
                     {
                         if (monthCalendarAppointment.SelectedAppointments.Count == 1)
                         {
-                            _Message = "Hay " + (Appointments.Count > 1 ? Appointments.Count + " citas para el " + Appointment.Date.ToLongDateString() + ". " : Appointments.Count + " cita para el " + Appointment.Date.ToLongDateString() + ". ");
+                            _Message = "Hay " + (Appointments.Count > 1 ? Appointments.Count + " citas para el " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". " : Appointments.Count + " cita para el " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". ");
                         }
                         else
                         {

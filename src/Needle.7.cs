@@ -550,6 +550,9 @@ namespace needle.UI
 		{
 			if (this.tabControlNeedle != null)
 			{
+				// The tab selected before the pages go decides what is released: the patient for
+				// the appointment or patient tab, and the appointment for the appointment tab.
+				needle.UI.Controls.Flat.Windows.Forms.TabPage selected = this.tabControlNeedle.SelectedTab;
 				if (this.tabControlNeedle.TabPages.Contains(this.tabPageAppointmentsQuery))
 				{
 					this.tabControlNeedle.TabPages.Remove(this.tabPageAppointmentsQuery);
@@ -570,16 +573,14 @@ namespace needle.UI
 				{
 					this.tabControlNeedle.TabPages.Remove(this.tabPagePatient);
 				}
-				// Every closable page has already been removed above, so SelectedTab can no longer
-				// be the appointment or patient tab, and these refresh calls do not run.
-				if (this.tabControlNeedle.SelectedTab == this.tabPageAppointment)
-				{
-					NeedleAppointmentRefresh(null);
-				}
-				if (this.tabControlNeedle.SelectedTab == this.tabPageAppointment ||
-					this.tabControlNeedle.SelectedTab == this.tabPagePatient)
+				if (selected == this.tabPageAppointment ||
+					selected == this.tabPagePatient)
 				{
 					NeedlePatientRefresh(null);
+				}
+				if (selected == this.tabPageAppointment)
+				{
+					NeedleAppointmentRefresh(null);
 				}
 				this.tabControlNeedle.SelectedTab = this.tabPageCalendarAppointment;
 			}
@@ -605,9 +606,8 @@ namespace needle.UI
 					mcTab.Checked = (this.tabControlNeedle.SelectedTab == tp);
 					if (tp.Icon != null)
 					{
-						// Converts the tab icon to a bitmap handle and builds the menu image from
-						// that handle.
-						mcTab.Image = Image.FromHbitmap(tp.Icon.ToBitmap().GetHbitmap());
+						// The menu image is a bitmap of the tab icon.
+						mcTab.Image = tp.Icon.ToBitmap();
 					}
 					mcTab.Click += new EventHandler(OnMenuButtonTabPageSelect);
 					static_menuCommandTabs.MenuCommands.Add(mcTab);

@@ -88,28 +88,28 @@ namespace needle.UI
 
                     if (appointment != null)
                     {
-                        // Empty search text skips the text test. Otherwise String must start with
-                        // the text, ignoring case.
+                        // Empty search text skips the text test. Otherwise String must also start
+                        // with the text, ignoring case.
                         if (promptedTextBoxAppointmentsSearch.Text != String.Empty)
                         {
-                            found = appointment.String.ToLower().StartsWith(promptedTextBoxAppointmentsSearch.Text.ToLower());
+                            found = found && appointment.String.ToLower().StartsWith(promptedTextBoxAppointmentsSearch.Text.ToLower());
                         }
 
                         // An unchecked box adds no condition. It does not require the flag to be
                         // false.
                         if (checkBoxLockedQuery.Checked)
                         {
-                            found = appointment.Locked == checkBoxLockedQuery.Checked;
+                            found = found && appointment.Locked == checkBoxLockedQuery.Checked;
                         }
 
                         if (checkBoxReceiveQuery.Checked)
                         {
-                            found = appointment.Receive == checkBoxReceiveQuery.Checked;
+                            found = found && appointment.Receive == checkBoxReceiveQuery.Checked;
                         }
 
                         if (checkBoxInvoiceQuery.Checked)
                         {
-                            found = appointment.Invoice == checkBoxInvoiceQuery.Checked;
+                            found = found && appointment.Invoice == checkBoxInvoiceQuery.Checked;
                         }
                     }
           
@@ -121,8 +121,8 @@ namespace needle.UI
             bindingListAppointments.Filters.Add(filter, new Predicate<IAppointment>(
                 (IAppointment appointment) =>
                 {
-                    // This filter has no date test and starts at false. With empty search text and
-                    // no box checked it matches nothing.
+                    // This filter has no date test and starts at false. With empty search text it
+                    // matches nothing; a ticked box narrows the text match.
                     bool found = false;
 
                     if (appointment != null)
@@ -134,17 +134,17 @@ namespace needle.UI
 
                         if (checkBoxLockedQuery.Checked)
                         {
-                            found = appointment.Locked == checkBoxLockedQuery.Checked;
+                            found = found && appointment.Locked == checkBoxLockedQuery.Checked;
                         }
 
                         if (checkBoxReceiveQuery.Checked)
                         {
-                            found = appointment.Receive == checkBoxReceiveQuery.Checked;
+                            found = found && appointment.Receive == checkBoxReceiveQuery.Checked;
                         }
 
                         if (checkBoxInvoiceQuery.Checked)
                         {
-                            found = appointment.Invoice == checkBoxInvoiceQuery.Checked;
+                            found = found && appointment.Invoice == checkBoxInvoiceQuery.Checked;
                         }
                     }
 
@@ -231,6 +231,10 @@ namespace needle.UI
             this.dataGridViewAppointments.AutoSizeColumnsMode           = DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridViewAppointments.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.ColumnHeader);
             
+            // Unhooked first, so every refresh leaves the grid with one handler each.
+            this.dataGridViewAppointments.RowStateChanged      -= new DataGridViewRowStateChangedEventHandler(dataGridViewAppointments_RowStateChanged);
+            this.dataGridViewAppointments.SelectionChanged     -= new EventHandler(dataGridViewAppointments_SelectionChanged);
+            this.dataGridViewAppointments.MouseDoubleClick     -= new MouseEventHandler(dataGridViewAppointments_MouseDoubleClick);
             this.dataGridViewAppointments.RowStateChanged      += new DataGridViewRowStateChangedEventHandler(dataGridViewAppointments_RowStateChanged);
             this.dataGridViewAppointments.SelectionChanged     += new EventHandler(dataGridViewAppointments_SelectionChanged);
             this.dataGridViewAppointments.MouseDoubleClick     += new MouseEventHandler(dataGridViewAppointments_MouseDoubleClick);
@@ -291,6 +295,9 @@ namespace needle.UI
             this.dataGridViewPatients.AutoSizeColumnsMode     = DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridViewPatients.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.ColumnHeader);
             
+            this.dataGridViewPatients.RowStateChanged -= new DataGridViewRowStateChangedEventHandler(dataGridViewPatients_RowStateChanged);
+            this.dataGridViewPatients.SelectionChanged -= new EventHandler(dataGridViewPatients_SelectionChanged);
+            this.dataGridViewPatients.MouseDoubleClick -= new MouseEventHandler(dataGridViewPatients_MouseDoubleClick);
             this.dataGridViewPatients.RowStateChanged += new DataGridViewRowStateChangedEventHandler(dataGridViewPatients_RowStateChanged);
             this.dataGridViewPatients.SelectionChanged += new EventHandler(dataGridViewPatients_SelectionChanged);
             this.dataGridViewPatients.MouseDoubleClick += new MouseEventHandler(dataGridViewPatients_MouseDoubleClick);
@@ -357,16 +364,17 @@ namespace needle.UI
         {
             Cursor = Cursors.WaitCursor;
 
-            AppointmentsSelected selected = new AppointmentsSelected(monthCalendarAppointment);
+            AppointmentsSelected selected = new AppointmentsSelected();
 
             try
             {
-                foreach (IAppointment _appointment in selected)
+                foreach (IAppointment _appointment in monthCalendarAppointment.SelectedAppointments)
                 {
-                    selected.Add((Appointment)client.Query<IAppointment>(appointment => 
+                    foreach (IAppointment found in client.Query<IAppointment>(appointment => 
                         appointment != null && _appointment != null && 
                         appointment.Date.Date == _appointment.Date.Date && 
-                        !_appointment.Locked));
+                        !appointment.Locked))
+                        selected.Add(found);
                 }
             }
             catch
@@ -383,16 +391,17 @@ namespace needle.UI
         {
             Cursor = Cursors.WaitCursor;
 
-            AppointmentsSelected selected = new AppointmentsSelected(monthCalendarAppointment);
+            AppointmentsSelected selected = new AppointmentsSelected();
 
             try
             {
-                foreach (IAppointment _appointment in selected)
+                foreach (IAppointment _appointment in monthCalendarAppointment.SelectedAppointments)
                 {
-                    selected.Add((Appointment)client.Query<IAppointment>(appointment =>
+                    foreach (IAppointment found in client.Query<IAppointment>(appointment =>
                         appointment != null && _appointment != null &&
                         appointment.Date.Date == _appointment.Date.Date &&
-                        !_appointment.Invoice));
+                        !appointment.Invoice))
+                        selected.Add(found);
                 }
             }
             catch
@@ -640,16 +649,16 @@ namespace needle.UI
             int iDecember31stDayOfWeek = (int)(new DateTime(date.Year, 12, 31).DayOfWeek);
 
 
-            // When the calendar's first weekday is not Sunday, both weekday values become 8 minus
-            // the value, so they run from 2 to 8 instead of 0 to 6.
+            // When the calendar's first weekday is not Sunday, both weekday values become ISO
+            // weekdays, Monday 1 to Sunday 7.
             if(monthCalendarAppointment.DateTimeFormat.FirstDayOfWeek != DayOfWeek.Sunday)
             {
-                iJanuary1stDayOfWeek = 8 - iJanuary1stDayOfWeek;
-                iDecember31stDayOfWeek = 8 - iDecember31stDayOfWeek;
+                iJanuary1stDayOfWeek = iJanuary1stDayOfWeek == 0 ? 7 : iJanuary1stDayOfWeek;
+                iDecember31stDayOfWeek = iDecember31stDayOfWeek == 0 ? 7 : iDecember31stDayOfWeek;
             }
 
-            // Without that change this runs from 2 to 8. Example: January 1 on value 4 gives 4, so
-            // days 1 to 4 give week 1, days 5 to 11 give week 2 and day 12 gives week 3.
+            // The last day of the first week. Example: January 1 on value 4 gives 4, so days 1 to
+            // 4 give week 1, days 5 to 11 give week 2 and day 12 gives week 3.
             int iDayOfFirstSaturday = 8 - iJanuary1stDayOfWeek;
             
             //戻り値に使う

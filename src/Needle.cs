@@ -110,15 +110,18 @@ namespace needle.UI
         /// </summary>
         void NeedleLoad(object sender, EventArgs e)
         {
-            // If any step throws, the steps after it are skipped. Only the exception message is
-            // written, to the debug output, and the exception goes no further.
+            // If any step throws, the steps after it are skipped: the message is written to the
+            // debug output and shown, and the half-built window is closed.
             try
             {
                 NeedleOpen();
 
                 if (Define.Options.Secure)
                     if (!Login())
+                    {
                         Close();
+                        return;
+                    }
 
                 NeedleInit();
 
@@ -135,6 +138,8 @@ namespace needle.UI
             catch (Exception ex)
             {
                 Debug.Write(ex.Message);
+                needle.UI.Controls.Flat.Windows.Forms.MessageBox.Show(ex.Message, styleGuideNeedle);
+                Close();
             }
         }
 

@@ -14,8 +14,7 @@ namespace needle.UI
     {
         /// <summary>
         /// Patient paging handlers mirror the appointment ones and use the
-        /// _static_updatingPatientsPaging guard. Only the page-size handler checks for a null
-        /// binding list.
+        /// _static_updatingPatientsPaging guard, and do nothing while there is no binding list.
         /// </summary>
         private void pageSizePatients_ValueChanged(object sender, EventArgs e) {
             if (bindingListPatients == null)
@@ -28,11 +27,15 @@ namespace needle.UI
         /// Converts the 1-based spinner value to the 0-based page index.
         /// </summary>
         private void pagePatients_ValueChanged(object sender, EventArgs e) {
+            if (bindingListPatients == null)
+                return;
             if (_static_updatingPatientsPaging)
                 return;
             ((IPaging)bindingListPatients.PagingList).Page = (int) numericUpDownPagePatients.Value - 1;
         }
         private void pageCountPatients_ValueChanged(object sender, EventArgs e) {
+            if (bindingListPatients == null)
+                return;
             if (_static_updatingPatientsPaging)
                 return;
             ((IPaging)bindingListPatients.PagingList).PageCount = (int)numericUpDownPageCountPatients.Value;

@@ -25,11 +25,15 @@ namespace needle.UI
         /// Page 2.
         /// </summary>
         private void pageAppointments_ValueChanged(object sender, EventArgs e) {
+            if (bindingListAppointments == null)
+                return;
             if (_static_updatingAppointmentsPaging)
                 return;
             ((IPaging)bindingListAppointments.PagingList).Page = (int) numericUpDownPageAppointments.Value - 1;
         }
         private void pageCountAppointments_ValueChanged(object sender, EventArgs e) {
+            if (bindingListAppointments == null)
+                return;
             if (_static_updatingAppointmentsPaging)
                 return;
             ((IPaging)bindingListAppointments.PagingList).PageCount = (int)numericUpDownPageCountAppointments.Value;

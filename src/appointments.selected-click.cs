@@ -18,10 +18,8 @@ namespace needle.UI
         /// moves the date picker to the clicked day.
         /// </summary>
         private void OnAppointments_Click(object sender, DayClickEventArgs e) {
-            // Converts the mouse position, offset by the form's Left and Top, into client
-            // coordinates for the popup.
-            Point Caret = this.PointToClient(
-                new Point(this.Left + Control.MousePosition.X, this.Top + Control.MousePosition.Y));
+            // The popup is placed at the mouse position, in screen coordinates.
+            Point Caret = Control.MousePosition;
     
             if (e.Button == MouseButtons.Right) {
                 imageListPopupAppointments.Show(Caret.X, Caret.Y);

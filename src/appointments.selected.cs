@@ -41,9 +41,7 @@ namespace needle.UI
                         dayCalendarAppointments.FinishEditing(true);
                 }
 
-                if (Define.Options.Mask) {
-                    // Appointment is not null-checked here, unlike in the document handlers below,
-                    // so this throws when Mask is on and no appointment is set.
+                if (Define.Options.Mask && Appointment != null) {
                     Appointment.GradientBackColor = Define.Options.MaskColor;
                 }
             }
@@ -71,7 +69,7 @@ namespace needle.UI
 
                 // The mask colour flags the appointment as edited; the next update pass turns it
                 // back to the patient, invoice or default colour.
-                if (Define.Options.Mask) {
+                if (Define.Options.Mask && Appointment != null) {
                     Appointment.GradientBackColor = Define.Options.MaskColor;
                 }
             }
@@ -90,7 +88,7 @@ namespace needle.UI
                 if (dayCalendarAppointments.SelectedAppointment == null && Appointment != null) 
                     Appointment.Locked = checkBoxLocked.Checked;
 
-                if (Define.Options.Mask) {
+                if (Define.Options.Mask && Appointment != null) {
                     Appointment.GradientBackColor = Define.Options.MaskColor;
                 }
             }
@@ -109,7 +107,7 @@ namespace needle.UI
                 if (dayCalendarAppointments.SelectedAppointment == null && Appointment != null) 
                     Appointment.Invoice = checkBoxInvoice.Checked;
 
-                if (Define.Options.Mask) {
+                if (Define.Options.Mask && Appointment != null) {
                     Appointment.GradientBackColor = Define.Options.MaskColor;
                 }
             }

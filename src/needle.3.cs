@@ -207,8 +207,8 @@ namespace needle.UI
 	        // preguntar si se necesita autentificación
 			if (Define.Options.Secure)
 			{
-		        needle.UI.Security.Login login = new needle.UI.Security.Login();
-		        if (login.ShowDialog(this) == DialogResult.OK)
+		        // The credentials are checked before the calendar is opened again.
+		        if (Login())
 				{
 					QueryAppointmentsRelease();
 					QueryPatientsRelease();
@@ -222,12 +222,6 @@ namespace needle.UI
 		        }
 		        else
 		        	this.Close();
-
-				if (!Services.CG.Security.SecurityManager.Default.Login(login.UserName, login.Password)) 
-				{
-					MessageBox.Show("Autentificación de credenciales erroneo !.", styleGuideNeedle);
-					this.Close();
-				}
     		}
 		            
  			NotifyText("needle","Opciones aplicadas correctamente.");			
@@ -565,8 +559,9 @@ namespace needle.UI
 				
 				client = Db4oFactory.OpenFile(filename);
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show("No se pudo abrir el calendario " + filename + ". " + ex.Message, styleGuideNeedle);
 			}
 
 			NeedleCached();

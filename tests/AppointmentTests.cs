@@ -144,6 +144,21 @@ namespace needle.Tests
 		}
 
 		[Fact]
+		public void TheFlagsOfTheCitaTabLeftOpenAfterGuardarCalendarioChangeNothing()
+		{
+			using (NeedleWindow window = new NeedleWindow())
+			{
+				NewAppointment(window);
+				window.Click("Consulta", "Guardar calendario");
+				Assert.Null(window.Form.Appointment);
+				Assert.Equal("Cita", SelectedTab(window));
+				foreach (string box in new[] { "checkBoxLocked", "checkBoxInvoice", "checkBoxReceive" })
+					window.Field<CheckBox>(box).Checked = true;
+				Assert.Null(window.Form.Appointment);
+			}
+		}
+
+		[Fact]
 		public void TheNameLinkLinksAStoredPatientAndFillsThePatientTab()
 		{
 			using (NeedleWindow window = new NeedleWindow())

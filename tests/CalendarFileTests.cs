@@ -123,6 +123,7 @@ namespace needle.Tests
 				File.WriteAllText(bad, "garbage");
 				window.Open(bad);
 				Assert.Null(window.Field<object>("client"));
+				Assert.StartsWith("No se pudo abrir el calendario " + bad + ".", Assert.Single(window.Messages));
 				Assert.False(window.Menu("Citas").Enabled);
 				Assert.False(window.Menu("Consulta", "Guardar calendario").Enabled);
 				HandOver(window, good);

@@ -102,6 +102,19 @@ namespace needle.Tests
 				Assert.Same(b, At(w, b.StartDate));
 				Assert.False(Day(w).GetSlotRectangle(Day2.AddHours(10)).IsEmpty);
 				Assert.Equal("Hay 2 citas señaladas.", w.Field<StatusBarPanel>("StatusBarNeedlePanel").Text);
+
+				// With "Pendientes" on, the message counts the appointments of the days not locked.
+				a.Locked = true;
+				needle.Define.Options.Locked = true;
+				try
+				{
+					SelectDays(w, Day1, Day2, Day3);
+					Assert.Equal("Hay 2 citas señaladas. 1 de ellas pendiente.", w.Field<StatusBarPanel>("StatusBarNeedlePanel").Text);
+				}
+				finally
+				{
+					needle.Define.Options.Locked = false;
+				}
 			}
 		}
 
@@ -215,9 +228,12 @@ namespace needle.Tests
 				Appointment a = Store(w, Day1.AddHours(9), "uno");
 				OpenDays(w, Day1);
 				ClickSlot(w, a.StartDate);
+				Rectangle slot = Day(w).GetSlotRectangle(a.StartDate);
+				Cursor.Position = Day(w).PointToScreen(new Point(slot.X + slot.Width / 2, slot.Y + slot.Height / 2));
 				ClickSlot(w, a.StartDate, MouseButtons.Right);
 				ImageListPopup popup = w.Field<ImageListPopup>("imageListPopupAppointment");
 				Assert.True(popup.Visible);
+				Assert.Equal(Cursor.Position.X, popup.Left);
 				popup.Pick(5);
 				Assert.Equal(5, a.ImageID);
 				Assert.NotNull(a.Image);

@@ -225,6 +225,20 @@ namespace needle.Tests
 		}
 
 		[Fact]
+		public void ANewPatientIsSavedWhileAnAppointmentWithoutPatientIsOpen()
+		{
+			using (NeedleWindow w = new NeedleWindow())
+			{
+				ClickDay(w, DateTime.Today);
+				w.Click("Citas", "Nueva cita");
+				w.Click("Pacientes", "Nuevo paciente");
+				Type(w, "textBoxName", "Luis");
+				BarClick(w, "Pacientes", "Guardar paciente");
+				Assert.Equal("Luis", Assert.Single(Stored(w)).Name);
+			}
+		}
+
+		[Fact]
 		public void SavePatientWithNoPatientOpenDoesNothing()
 		{
 			using (NeedleWindow w = new NeedleWindow())

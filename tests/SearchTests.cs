@@ -102,14 +102,20 @@ namespace needle.Tests
 				Search(window, "promptedTextBoxAppointmentsSearch", "cITA 1");
 				Assert.Equal(new[] { "Cita 1", "Cita 10", "Cita 11" }, Shown(window, "dataGridViewAppointments"));
 
-				// A ticked flag decides alone, whatever the day.
+				// A ticked flag narrows the day's or the text's results.
 				window.Field<CheckBox>("checkBoxReceiveQuery").Checked = true;
+				Search(window, "promptedTextBoxAppointmentsSearch", "cita 3");
+				Assert.Equal(new[] { "Cita 3" }, Shown(window, "dataGridViewAppointments"));
+				window.Field<DatePicker>("datePickerQueryAppointments").Value = Today.AddDays(2);
 				Search(window, "promptedTextBoxAppointmentsSearch", "");
-				Assert.Equal(new[] { "Cita 2", "Cita 3" }, Shown(window, "dataGridViewAppointments"));
+				Assert.Equal(new[] { "Cita 2" }, Shown(window, "dataGridViewAppointments"));
 				window.Field<CheckBox>("checkBoxReceiveQuery").Checked = false;
 				window.Field<CheckBox>("checkBoxLockedQuery").Checked = true;
 				Search(window, "promptedTextBoxAppointmentsSearch", "");
 				Assert.Equal(new[] { "Cita 5" }, Shown(window, "dataGridViewAppointments"));
+				window.Field<DatePicker>("datePickerQueryAppointments").Value = Today.AddDays(1);
+				Search(window, "promptedTextBoxAppointmentsSearch", "");
+				Assert.Empty(Shown(window, "dataGridViewAppointments"));
 
 				window.Field<CheckBox>("checkBoxLockedQuery").Checked = false;
 				Search(window, "promptedTextBoxAppointmentsSearch", "");
@@ -188,6 +194,21 @@ namespace needle.Tests
 				Assert.Equal("Paciente", window.Field<TabControl>("tabControlNeedle").SelectedTab.Title);
 				Assert.Equal("C10", window.Form.Patient.CODE);
 				Assert.Equal("Bea10", window.Field<Control>("textBoxName").Text);
+			}
+		}
+
+		[Fact]
+		public void ThePageSpinnersBeforeAnySearchChangeNothing()
+		{
+			using (NeedleWindow window = new NeedleWindow())
+			{
+				window.Click("Citas", "Búsqueda de citas");
+				Spin(window, "numericUpDownPageAppointments", 2);
+				Spin(window, "numericUpDownPageCountAppointments", 2);
+				window.Click("Pacientes", "Búsqueda de pacientes");
+				Spin(window, "numericUpDownPagePatients", 2);
+				Spin(window, "numericUpDownPageCountPatients", 2);
+				Assert.Null(window.Field<object>("bindingListAppointments"));
 			}
 		}
 

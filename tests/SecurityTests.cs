@@ -89,10 +89,35 @@ namespace needle.Tests
 		{
 			using (NeedleWindow window = new NeedleWindow())
 			{
+				// The start's calendar, which the options open again only after a login.
+				string start = Path.Combine(window.Folder, Environment.GetCommandLineArgs()[1]);
+				File.Delete(start);
 				Assert.True(TurnOnSeguridad(window, user, password));
 				Assert.True(window.Form.IsDisposed);
 				if (user != null)
 					Assert.Equal(new[] { Wrong }, window.Messages);
+				Assert.False(File.Exists(start));
+			}
+		}
+
+		[Fact]
+		public void CancellingTheLoginAtTheStartClosesTheWindowAndGoesNoFurther()
+		{
+			Define.Options.Secure = true;
+			List<string> messages = new List<string>();
+			needle.UI.Controls.Flat.Windows.Forms.MessageBox.Answer = text => { messages.Add(text); return DialogResult.OK; };
+			WhenShown<Login>(l => ((Button)l.CancelButton).PerformClick());
+			Needle form = new Needle();
+			try
+			{
+				form.Show();
+				NeedleWindow.Pump();
+				Assert.True(form.IsDisposed);
+				Assert.Empty(messages);
+			}
+			finally
+			{
+				needle.UI.Controls.Flat.Windows.Forms.MessageBox.Answer = null;
 			}
 		}
 

@@ -220,6 +220,11 @@ namespace needle.Tests
 				window.Click("Pacientes", "Búsqueda de pacientes");
 				window.Click("Consulta", "Cerrar todo");
 				Assert.Equal(new[] { calendar }, Titles(tabs));
+
+				// Cerrar todo from the Cita tab lets go of the appointment too.
+				window.Click("Citas", "Nueva cita");
+				window.Click("Consulta", "Cerrar todo");
+				Assert.Null(window.Form.Appointment);
 			}
 		}
 
