@@ -558,14 +558,14 @@ namespace needle.UI
          // Toggles full screen. Entering it remembers which docked panels were visible and hides
          // all of them. Leaving it shows only those panels again and restores the Normal window
          // state.
-         if (_bool_static_FullScreen)
+         if (fullScreen)
          {
-            foreach (needle.UI.Controls.Flat.Windows.Docking.Content content in _static_VisibleContent)
+            foreach (needle.UI.Controls.Flat.Windows.Docking.Content content in visibleContents)
             {
                DockingManagerNeedle.ShowContent(content);
             }
             WindowState = System.Windows.Forms.FormWindowState.Normal;
-            _bool_static_FullScreen = false;
+            fullScreen = false;
          }
          else
          {
@@ -577,19 +577,19 @@ namespace needle.UI
                count = content.Visible ? count + 1 : count;
             }
 
-            _static_VisibleContent = new needle.UI.Controls.Flat.Windows.Docking.Content[count];
+            visibleContents = new needle.UI.Controls.Flat.Windows.Docking.Content[count];
             int i = 0;
             foreach (needle.UI.Controls.Flat.Windows.Docking.Content content in DockingManagerNeedle.Contents)
             {
                if (content.Visible)
                {
-                  _static_VisibleContent[i] = content;
+                  visibleContents[i] = content;
                   i++;
                }
             }
             DockingManagerNeedle.HideAllContents();
             WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            _bool_static_FullScreen = true;
+            fullScreen = true;
          }
       }
       #endregion

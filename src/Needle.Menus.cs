@@ -88,13 +88,13 @@ namespace needle.UI
 		/// <summary>
 		/// Lists every "*.indb" file in the application folder whose name starts with "needle." as
 		/// a switch target. The parent menu is stored so that files added later can be appended to
-		/// the same list by _static_storageContainer_FileAdded.
+		/// the same list by storageContainer_FileAdded.
 		/// </summary>
 		protected void MenuCreateCalendarSwitchTo(MenuCommand mc)
 		{
-			this._static_menuCommandStorage = mc;
-			this._static_storageContainer = new StorageContainer(AppDomain.CurrentDomain.BaseDirectory, "needle.*.indb", this);
-			this._static_storageContainer.FileAdded += new FileAddedEventHandler(this._static_storageContainer_FileAdded);
+			this.menuCommandStorage = mc;
+			this.storageContainer = new StorageContainer(AppDomain.CurrentDomain.BaseDirectory, "needle.*.indb", this);
+			this.storageContainer.FileAdded += new FileAddedEventHandler(this.storageContainer_FileAdded);
 
 			MenuCommand cmc;
 			foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.indb", SearchOption.TopDirectoryOnly))
@@ -135,12 +135,12 @@ namespace needle.UI
 			}
 			mc.Enabled = true;
 		}
-		private StorageContainer _static_storageContainer;
+		private StorageContainer storageContainer;
 		/// <summary>
 		/// Requires MenuCreateCalendarSwitchTo to have run first, because the new entry is added to
 		/// the menu stored there.
 		/// </summary>
-		private void _static_storageContainer_FileAdded(object sender, FileAddedEventArgs e)
+		private void storageContainer_FileAdded(object sender, FileAddedEventArgs e)
 		{
 			MenuCommand cmc;
 
@@ -157,7 +157,7 @@ namespace needle.UI
 			}
 			cmc.Update += new EventHandler(this.OnMenuButtonCalendarSwitchToUpdate);
 
-			this._static_menuCommandStorage.MenuCommands.Add(cmc);
+			this.menuCommandStorage.MenuCommands.Add(cmc);
 		}
 
 		protected void MenuCreateAlign(MenuCommand mc)
@@ -290,7 +290,7 @@ namespace needle.UI
 		protected void OnMenuButtonFullScreenToolUpdate(Object sender, EventArgs e)
 		{
 			MenuCommand mc = sender as MenuCommand;
-			mc.Checked = this._bool_static_FullScreen;
+			mc.Checked = this.fullScreen;
 		}
 		#endregion
 
@@ -598,7 +598,7 @@ namespace needle.UI
 				mc.MenuCommands.Add(new MenuCommand("-"));
 				// The submenu is kept in a field so that OnMenuButtonTabsEnd can clear its
 				// children later.
-				static_menuCommandTabs = mc.MenuCommands.Add(new MenuCommand("Contenido"));
+				menuCommandTabs = mc.MenuCommands.Add(new MenuCommand("Contenido"));
 				MenuCommand mcTab;
 				foreach (needle.UI.Controls.Flat.Windows.Forms.TabPage tp in this.tabControlNeedle.TabPages)
 				{
@@ -610,7 +610,7 @@ namespace needle.UI
 						mcTab.Image = tp.Icon.ToBitmap();
 					}
 					mcTab.Click += new EventHandler(OnMenuButtonTabPageSelect);
-					static_menuCommandTabs.MenuCommands.Add(mcTab);
+					menuCommandTabs.MenuCommands.Add(mcTab);
 				}
 			}
 		}
@@ -621,9 +621,9 @@ namespace needle.UI
 			// extended by OnMenuButtonTabsStart is left alone.
 			if (nCount >= 6)
 			{
-				if (static_menuCommandTabs != null)
+				if (menuCommandTabs != null)
 				{
-					static_menuCommandTabs.MenuCommands.Clear();
+					menuCommandTabs.MenuCommands.Clear();
 				};
 				// Runs nCount - 6 times and always removes at index 6, so every entry after the
 				// six fixed ones shifts down and is removed in turn. When nCount is 6 the loop

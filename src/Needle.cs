@@ -36,10 +36,7 @@ namespace needle.UI
         /// </summary>
         Random _random = new Random();
         private needle.UI.Controls.Magic.Menu.MenuControl MenuControlNeedle;
-        /// <summary>
-        /// A per-instance public field; it is not static.
-        /// </summary>
-        public bool _bool_static_FullScreen = false;
+        public bool fullScreen = false;
 
         /// <summary>
         /// Wires the form's own Load and Closed events. Startup runs in NeedleLoad and shutdown
@@ -92,10 +89,10 @@ namespace needle.UI
         /// </summary>
         bool Login()
         {
-            needle.UI.Security.Login var_login = new needle.UI.Security.Login();
-            if (DialogResult.OK != var_login.ShowDialog(this))
+            needle.UI.Security.Login login = new needle.UI.Security.Login();
+            if (DialogResult.OK != login.ShowDialog(this))
                 return false;
-            if (!SingletonBase<SecurityManager>.Default.Login(var_login.UserName, var_login.Password))
+            if (!SingletonBase<SecurityManager>.Default.Login(login.UserName, login.Password))
             {
                 needle.UI.Controls.Flat.Windows.Forms.MessageBox.Show("Autentificación de credenciales erroneo !.", styleGuideNeedle);
                 return false;
@@ -156,9 +153,9 @@ namespace needle.UI
 
         }
 
-        private Controls.Magic.Menu.MenuCommand _static_menuCommandStorage;
+        private Controls.Magic.Menu.MenuCommand menuCommandStorage;
 
-        public Controls.Flat.Windows.Docking.Content[] _static_VisibleContent;
+        public Controls.Flat.Windows.Docking.Content[] visibleContents;
 
 
         private Controls.Flat.Windows.Docking.DockingManager DockingManagerNeedle;
@@ -189,7 +186,7 @@ namespace needle.UI
 
 
 
-        private Controls.Magic.Menu.MenuCommand static_menuCommandTabs;
+        private Controls.Magic.Menu.MenuCommand menuCommandTabs;
         private Controls.Flat.Windows.Forms.TabPage tabPagePatientsQuery;
         private Controls.Flat.Windows.Docking.Content ContentProperties;
         private Controls.Flat.Windows.Forms.TabPage tabPagePatient;
@@ -210,7 +207,7 @@ namespace needle.UI
 
 
 
-        bool _static_updatingPatientsPaging;
+        bool updatingPatientsPaging;
 
 
 

@@ -12,11 +12,11 @@ namespace needle.UI
         /// itself, so loading the spinners does not feed back into the paging list. Because it is
         /// static, all instances of the form share it.
         /// </summary>
-        private static bool        _static_updatingAppointmentsPaging;
+        private static bool        updatingAppointmentsPaging;
         private void pageSizeAppointments_ValueChanged(object sender, EventArgs e) {
             if (bindingListAppointments == null)
                 return;
-            if (_static_updatingAppointmentsPaging)
+            if (updatingAppointmentsPaging)
                 return;
             ((IPaging)bindingListAppointments.PagingList).PageSize = (int)numericUpDownPageSizeAppointments.Value;
         }
@@ -27,14 +27,14 @@ namespace needle.UI
         private void pageAppointments_ValueChanged(object sender, EventArgs e) {
             if (bindingListAppointments == null)
                 return;
-            if (_static_updatingAppointmentsPaging)
+            if (updatingAppointmentsPaging)
                 return;
             ((IPaging)bindingListAppointments.PagingList).Page = (int) numericUpDownPageAppointments.Value - 1;
         }
         private void pageCountAppointments_ValueChanged(object sender, EventArgs e) {
             if (bindingListAppointments == null)
                 return;
-            if (_static_updatingAppointmentsPaging)
+            if (updatingAppointmentsPaging)
                 return;
             ((IPaging)bindingListAppointments.PagingList).PageCount = (int)numericUpDownPageCountAppointments.Value;
         }

@@ -49,7 +49,7 @@ namespace needle.UI
             if (IsNull)
                 return;
 
-            _static_updatingAppointmentsPaging = true;
+            updatingAppointmentsPaging = true;
             numericUpDownPageAppointments.Minimum = 1;
             // Maximum is set before Value so the new page number is not rejected as out of range.
             numericUpDownPageAppointments.Maximum = ((IPaging)bindingListAppointments.PagingList).PageCount;
@@ -58,7 +58,7 @@ namespace needle.UI
             numericUpDownPageCountAppointments.Minimum = 1;
             numericUpDownPageCountAppointments.Value = ((IPaging)bindingListAppointments.PagingList).PageCount;
             numericUpDownPageSizeAppointments.Value = ((IPaging)bindingListAppointments.PagingList).PageSize;
-            _static_updatingAppointmentsPaging = false;
+            updatingAppointmentsPaging = false;
         }
     }
 }

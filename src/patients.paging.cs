@@ -14,12 +14,12 @@ namespace needle.UI
     {
         /// <summary>
         /// Patient paging handlers mirror the appointment ones and use the
-        /// _static_updatingPatientsPaging guard, and do nothing while there is no binding list.
+        /// updatingPatientsPaging guard, and do nothing while there is no binding list.
         /// </summary>
         private void pageSizePatients_ValueChanged(object sender, EventArgs e) {
             if (bindingListPatients == null)
                 return;
-            if (_static_updatingPatientsPaging)
+            if (updatingPatientsPaging)
                 return;
             ((IPaging)bindingListPatients.PagingList).PageSize = (int)numericUpDownPageSizePatients.Value;
         }
@@ -29,14 +29,14 @@ namespace needle.UI
         private void pagePatients_ValueChanged(object sender, EventArgs e) {
             if (bindingListPatients == null)
                 return;
-            if (_static_updatingPatientsPaging)
+            if (updatingPatientsPaging)
                 return;
             ((IPaging)bindingListPatients.PagingList).Page = (int) numericUpDownPagePatients.Value - 1;
         }
         private void pageCountPatients_ValueChanged(object sender, EventArgs e) {
             if (bindingListPatients == null)
                 return;
-            if (_static_updatingPatientsPaging)
+            if (updatingPatientsPaging)
                 return;
             ((IPaging)bindingListPatients.PagingList).PageCount = (int)numericUpDownPageCountPatients.Value;
         }

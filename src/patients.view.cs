@@ -46,7 +46,7 @@ namespace needle.UI
             if (IsNull)
                 return;
 
-            _static_updatingPatientsPaging = true;
+            updatingPatientsPaging = true;
             numericUpDownPagePatients.Minimum = 1;
             // Maximum is set before Value so the stored page is not rejected as out of range.
             numericUpDownPagePatients.Maximum = ((IPaging)bindingListPatients.PagingList).PageCount;
@@ -54,7 +54,7 @@ namespace needle.UI
             numericUpDownPageCountPatients.Minimum = 1;
             numericUpDownPageCountPatients.Value = ((IPaging)bindingListPatients.PagingList).PageCount;
             numericUpDownPageSizePatients.Value = ((IPaging)bindingListPatients.PagingList).PageSize;
-            _static_updatingPatientsPaging = false;
+            updatingPatientsPaging = false;
         }
     }
 }
