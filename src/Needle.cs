@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Resources;
 using System.Collections;
 using RibbonStyle = needle.UI.Controls.RibbonStyle;
-using neApointments = needle.Appointments;
 using needle.UI.Controls.Day;
 using needle.UI.Controls.Month;
 using System;
@@ -287,9 +286,9 @@ namespace needle.UI
         private Controls.Flat.Windows.Forms.TextBox textBoxWork;
 
 
-        private neApointments.IAppointment appointment;
+        private Appointments.IAppointment appointment;
 
-        private IList<neApointments.IAppointment> appointments;
+        private IList<Appointments.IAppointment> appointments;
 
 
         private Controls.TextBox.LinkTextBox linkTextBoxName;
@@ -301,7 +300,7 @@ namespace needle.UI
         private PictureBox pictureBoxCalendar;
         private Controls.RibbonStyle.RibbonPanel ribbonPanelAppointmentText;
 
-        private neApointments.IPatient patient;
+        private Appointments.IPatient patient;
 
 
         private Controls.Flat.Windows.Forms.TextBox textBoxName;
@@ -370,7 +369,7 @@ namespace needle.UI
 
 
 
-        private IList<neApointments.IPatient> patients;
+        private IList<Appointments.IPatient> patients;
 
 
 
