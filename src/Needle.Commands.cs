@@ -259,7 +259,7 @@ public partial class Needle : Form {
 		                                                      "[Nueva cita, sin contenido.]",
 		                                                      dateTimePickerCalendarDate.Value.Date.Add(System.DateTime.Now.TimeOfDay),
 		                                                      dateTimePickerCalendarDate.Value.Date.Add(System.DateTime.Now.TimeOfDay).AddMinutes (30),
-		                                                      (decimal)Define.Options.Price,
+		                                                      Define.Options.Price,
 		                                                      needle.Appointments.mcDayInfoRecurrence.Once
 		                                                     ));
 		// Adds the current Appointment to the working list, so a later save of all appointments
@@ -561,7 +561,7 @@ public partial class Needle : Form {
 
 		if (OpenFileDialog.ShowDialog() == DialogResult.OK) {
 			// The third argument opens the workbook read-only.
-			Microsoft.Office.Interop.Excel.Workbook MicrosoftExcelWorkbook = (Microsoft.Office.Interop.Excel.Workbook)NeedleExcelDocument.Workbooks.Open(OpenFileDialog.FileName, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, true, true);
+			Microsoft.Office.Interop.Excel.Workbook MicrosoftExcelWorkbook = NeedleExcelDocument.Workbooks.Open(OpenFileDialog.FileName, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, true, true);
 			// Excel collections are 1-based, so this is the first worksheet.
 			Microsoft.Office.Interop.Excel.Worksheet	MicrosoftExcelWorksheet = (Microsoft.Office.Interop.Excel.Worksheet)MicrosoftExcelWorkbook.Worksheets[1];
 			int startRow = Define.Options.StartRow;

@@ -489,7 +489,7 @@ namespace needle.UI
                 appointment.IsNew = true;
                 appointment.GradientBackColor = Define.Options.NewColor;
 
-                appointment.Price = (decimal)Define.Options.Price;
+                appointment.Price = Define.Options.Price;
    
                 appointment.Locked = false;
                 appointment.Invoice = false;

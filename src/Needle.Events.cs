@@ -24,7 +24,7 @@ namespace needle.UI
 
          oDocument = new Gios.Word.WordDocument(Gios.Word.WordDocumentFormat.A4);
          var oFont1 = new System.Drawing.Font("Arial", 12, System.Drawing.FontStyle.Bold);
-         var oFont2 = new System.Drawing.Font("Microsoft Sans Serif", (float)8, System.Drawing.FontStyle.Regular);
+         var oFont2 = new System.Drawing.Font("Microsoft Sans Serif", 8, System.Drawing.FontStyle.Regular);
 
          oDocument.SetFont(oFont1);
          oDocument.SetTextAlign(Gios.Word.WordTextAlign.Left);
@@ -44,7 +44,7 @@ namespace needle.UI
          }
 
          oTable.SetContentAlignment(System.Drawing.ContentAlignment.MiddleCenter);
-         oTable.SetFont(new System.Drawing.Font("Microsoft Sans Serif", (float)8, System.Drawing.FontStyle.Regular));
+         oTable.SetFont(new System.Drawing.Font("Microsoft Sans Serif", 8, System.Drawing.FontStyle.Regular));
 
 
          oTable.Rows[0].SetRowHeight(220);
@@ -57,13 +57,13 @@ namespace needle.UI
 
          oTable.Rows[0][2].SetCellPadding(10);
          oTable.Rows[0][2].SetContentAlignment(System.Drawing.ContentAlignment.MiddleCenter);
-         oTable.Rows[0][2].SetFont(new System.Drawing.Font("Microsoft Sans Serif", (float)16, System.Drawing.FontStyle.Regular));
+         oTable.Rows[0][2].SetFont(new System.Drawing.Font("Microsoft Sans Serif", 16, System.Drawing.FontStyle.Regular));
          oTable.Rows[0][2].WriteLine("Acupuntura Oriental");
          // SetFont applies to the writes that follow it in the same cell, so each font change must
          // come before the text it styles.
-         oTable.Rows[0][2].SetFont(new System.Drawing.Font("Bodoni MT", (float)12, System.Drawing.FontStyle.Regular));
+         oTable.Rows[0][2].SetFont(new System.Drawing.Font("Bodoni MT", 12, System.Drawing.FontStyle.Regular));
          oTable.Rows[0][2].WriteLine("Calle Ejemplo, 1-1 A");
-         oTable.Rows[0][2].SetFont(new System.Drawing.Font("Bodoni MT", (float)12, System.Drawing.FontStyle.Regular));
+         oTable.Rows[0][2].SetFont(new System.Drawing.Font("Bodoni MT", 12, System.Drawing.FontStyle.Regular));
          oTable.Rows[0][2].Write("Santa Cruz de Tenerife.");
          oTable.Rows[0][2].Write(" Teléfono 922000000");
 
@@ -82,7 +82,7 @@ namespace needle.UI
             {
                oTable.Rows[2][0].ColSpan = 3;
                oTable.Rows[2][0].SetContentAlignment(System.Drawing.ContentAlignment.MiddleLeft);
-               oTable.Rows[2][0].SetFont(new System.Drawing.Font("Courier New", (float)8, System.Drawing.FontStyle.Regular));
+               oTable.Rows[2][0].SetFont(new System.Drawing.Font("Courier New", 8, System.Drawing.FontStyle.Regular));
                oTable.Rows[2][0].Write(Patient.CODE);
                oTable.Rows[2][0].Write(" " + Patient.Name);
                oTable.Rows[2][0].WriteLine();
@@ -132,7 +132,7 @@ namespace needle.UI
             {
                oTable.Rows[2][0].ColSpan = 3;
                oTable.Rows[2][0].SetContentAlignment(System.Drawing.ContentAlignment.MiddleLeft);
-               oTable.Rows[2][0].SetFont(new System.Drawing.Font("Courier New", (float)8, System.Drawing.FontStyle.Regular));
+               oTable.Rows[2][0].SetFont(new System.Drawing.Font("Courier New", 8, System.Drawing.FontStyle.Regular));
                foreach (Appointments.IPatient oPatient in Patients)
                {
                   // Null entries in the patient list are skipped instead of ending the report.
@@ -211,14 +211,14 @@ namespace needle.UI
          // The header and footer repeat on every page, and page numbering starts at 1.
          oDocument.HeaderStart();
          oDocument.SetTextAlign(Gios.Word.WordTextAlign.Center);
-         oDocument.SetFont(new System.Drawing.Font("Segoe UI", (float)7, System.Drawing.FontStyle.Regular));
+         oDocument.SetFont(new System.Drawing.Font("Segoe UI", 7, System.Drawing.FontStyle.Regular));
          oDocument.Write("Needle 2007 ");
          oDocument.WriteLine();
          oDocument.HeaderEnd();
 
          oDocument.FooterStart();
          oDocument.SetTextAlign(Gios.Word.WordTextAlign.Center);
-         oDocument.SetFont(new System.Drawing.Font("Segoe UI", (float)7, System.Drawing.FontStyle.Regular));
+         oDocument.SetFont(new System.Drawing.Font("Segoe UI", 7, System.Drawing.FontStyle.Regular));
          oDocument.Write("Needle 2007 ");
          oDocument.FooterEnd();
 
@@ -650,11 +650,11 @@ namespace needle.UI
 
          if (appointment != null)
          {
-            // ImageID is read through the concrete Appointment type and indexes imageListAction.
+            // ImageID indexes imageListAction.
             // All three picture boxes show the same image.
-            pictureBoxPatient.Image = imageListAction.Images[(appointment as Appointments.Appointment).ImageID];
-            pictureBoxAppointments.Image = imageListAction.Images[(appointment as Appointments.Appointment).ImageID];
-            pictureBoxAppointment.Image = imageListAction.Images[(appointment as Appointments.Appointment).ImageID];
+            pictureBoxPatient.Image = imageListAction.Images[appointment.ImageID];
+            pictureBoxAppointments.Image = imageListAction.Images[appointment.ImageID];
+            pictureBoxAppointment.Image = imageListAction.Images[appointment.ImageID];
             if (appointment.Patient != null)
             {
                cMessage = "Paciente, " + appointment.Patient.Name + ". ";
@@ -708,9 +708,9 @@ namespace needle.UI
                }
 
                textEditAppointment.Text = appointment.String;
-               pictureBoxPatient.Image = imageListAction.Images[(appointment as Appointments.Appointment).ImageID];
-               pictureBoxAppointments.Image = imageListAction.Images[(appointment as Appointments.Appointment).ImageID];
-               pictureBoxAppointment.Image = imageListAction.Images[(appointment as Appointments.Appointment).ImageID];
+               pictureBoxPatient.Image = imageListAction.Images[appointment.ImageID];
+               pictureBoxAppointments.Image = imageListAction.Images[appointment.ImageID];
+               pictureBoxAppointment.Image = imageListAction.Images[appointment.ImageID];
 
                checkBoxLocked.Checked = appointment.Locked;
                checkBoxInvoice.Checked = appointment.Invoice;

@@ -640,7 +640,7 @@ namespace needle.UI
 			MenuCommand mc = sender as MenuCommand;
 			// A checked entry is the tab already selected, so clicking it does nothing. Other
 			// entries select the tab whose key matches the menu text, which is the tab title.
-			if (!((MenuCommand)sender).Checked)
+			if (!mc.Checked)
 				this.tabControlNeedle.SelectedTab = this.tabControlNeedle.TabPages[mc.Text];
 		}
 		#endregion 

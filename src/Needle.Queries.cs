@@ -666,7 +666,7 @@ namespace needle.UI
 
             // Only a year whose January 1 or December 31 has weekday value 4 keeps a week 53. In
             // any other year a result above 52 becomes week 1.
-            if ((int)(iJanuary1stDayOfWeek) == 4 || (int)(iDecember31stDayOfWeek) == 4)
+            if (iJanuary1stDayOfWeek == 4 || iDecember31stDayOfWeek == 4)
             {
                 bFlag = true;
             }

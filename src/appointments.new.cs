@@ -216,7 +216,7 @@ namespace needle.UI
                     appointment.EndDate = 
                         selected.Date.Add(DateTime.Now.TimeOfDay).AddMinutes(30);
                     appointment.String = "Cita para el " + appointment.Date.ToLongDateString();
-                    appointment.Price = (decimal)Define.Options.Price;
+                    appointment.Price = Define.Options.Price;
                     appointment.IsNew = true;
                     appointment.GradientBackColor = Define.Options.NewColor;
                     appointment.Recurrence = mcDayInfoRecurrence.ByDay;
@@ -251,7 +251,7 @@ namespace needle.UI
                 appointment.EndDate = 
                     monthCalendarAppointment.SelectedAppointments[0].Date.Add(DateTime.Now.TimeOfDay).AddMinutes(30);
                 appointment.String = "Cita para el " + appointment.Date.ToLongDateString();
-                appointment.Price = (decimal)Define.Options.Price;
+                appointment.Price = Define.Options.Price;
                 appointment.IsNew = true;
                 appointment.GradientBackColor = Define.Options.NewColor;
                 appointment.Recurrence = mcDayInfoRecurrence.ByDay;

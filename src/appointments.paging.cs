@@ -18,7 +18,7 @@ namespace needle.UI
                 return;
             if (updatingAppointmentsPaging)
                 return;
-            ((IPaging)bindingListAppointments.PagingList).PageSize = (int)numericUpDownPageSizeAppointments.Value;
+            bindingListAppointments.PagingList.PageSize = (int)numericUpDownPageSizeAppointments.Value;
         }
         /// <summary>
         /// The spinner is 1-based and the paging list is 0-based. For example, spinner value 3 sets
@@ -29,14 +29,14 @@ namespace needle.UI
                 return;
             if (updatingAppointmentsPaging)
                 return;
-            ((IPaging)bindingListAppointments.PagingList).Page = (int) numericUpDownPageAppointments.Value - 1;
+            bindingListAppointments.PagingList.Page = (int) numericUpDownPageAppointments.Value - 1;
         }
         private void pageCountAppointments_ValueChanged(object sender, EventArgs e) {
             if (bindingListAppointments == null)
                 return;
             if (updatingAppointmentsPaging)
                 return;
-            ((IPaging)bindingListAppointments.PagingList).PageCount = (int)numericUpDownPageCountAppointments.Value;
+            bindingListAppointments.PagingList.PageCount = (int)numericUpDownPageCountAppointments.Value;
         }
     }
 }

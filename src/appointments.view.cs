@@ -52,12 +52,12 @@ namespace needle.UI
             updatingAppointmentsPaging = true;
             numericUpDownPageAppointments.Minimum = 1;
             // Maximum is set before Value so the new page number is not rejected as out of range.
-            numericUpDownPageAppointments.Maximum = ((IPaging)bindingListAppointments.PagingList).PageCount;
+            numericUpDownPageAppointments.Maximum = bindingListAppointments.PagingList.PageCount;
             // Page is 0-based, so it is shown plus one.
-            numericUpDownPageAppointments.Value = ((IPaging)bindingListAppointments.PagingList).Page + 1;
+            numericUpDownPageAppointments.Value = bindingListAppointments.PagingList.Page + 1;
             numericUpDownPageCountAppointments.Minimum = 1;
-            numericUpDownPageCountAppointments.Value = ((IPaging)bindingListAppointments.PagingList).PageCount;
-            numericUpDownPageSizeAppointments.Value = ((IPaging)bindingListAppointments.PagingList).PageSize;
+            numericUpDownPageCountAppointments.Value = bindingListAppointments.PagingList.PageCount;
+            numericUpDownPageSizeAppointments.Value = bindingListAppointments.PagingList.PageSize;
             updatingAppointmentsPaging = false;
         }
     }

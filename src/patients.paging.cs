@@ -21,7 +21,7 @@ namespace needle.UI
                 return;
             if (updatingPatientsPaging)
                 return;
-            ((IPaging)bindingListPatients.PagingList).PageSize = (int)numericUpDownPageSizePatients.Value;
+            bindingListPatients.PagingList.PageSize = (int)numericUpDownPageSizePatients.Value;
         }
         /// <summary>
         /// Converts the 1-based spinner value to the 0-based page index.
@@ -31,14 +31,14 @@ namespace needle.UI
                 return;
             if (updatingPatientsPaging)
                 return;
-            ((IPaging)bindingListPatients.PagingList).Page = (int) numericUpDownPagePatients.Value - 1;
+            bindingListPatients.PagingList.Page = (int) numericUpDownPagePatients.Value - 1;
         }
         private void pageCountPatients_ValueChanged(object sender, EventArgs e) {
             if (bindingListPatients == null)
                 return;
             if (updatingPatientsPaging)
                 return;
-            ((IPaging)bindingListPatients.PagingList).PageCount = (int)numericUpDownPageCountPatients.Value;
+            bindingListPatients.PagingList.PageCount = (int)numericUpDownPageCountPatients.Value;
         }
     }
 }

@@ -49,11 +49,11 @@ namespace needle.UI
             updatingPatientsPaging = true;
             numericUpDownPagePatients.Minimum = 1;
             // Maximum is set before Value so the stored page is not rejected as out of range.
-            numericUpDownPagePatients.Maximum = ((IPaging)bindingListPatients.PagingList).PageCount;
-            numericUpDownPagePatients.Value = ((IPaging)bindingListPatients.PagingList).Page + 1;
+            numericUpDownPagePatients.Maximum = bindingListPatients.PagingList.PageCount;
+            numericUpDownPagePatients.Value = bindingListPatients.PagingList.Page + 1;
             numericUpDownPageCountPatients.Minimum = 1;
-            numericUpDownPageCountPatients.Value = ((IPaging)bindingListPatients.PagingList).PageCount;
-            numericUpDownPageSizePatients.Value = ((IPaging)bindingListPatients.PagingList).PageSize;
+            numericUpDownPageCountPatients.Value = bindingListPatients.PagingList.PageCount;
+            numericUpDownPageSizePatients.Value = bindingListPatients.PagingList.PageSize;
             updatingPatientsPaging = false;
         }
     }

@@ -106,7 +106,7 @@ namespace needle.Tests
 				Assert.Equal(Day, appointment.StartDate.Date);
 				Assert.InRange((DateTime.Now.TimeOfDay - appointment.StartDate.TimeOfDay).TotalMinutes, 0, 1);
 				Assert.InRange((appointment.EndDate - appointment.StartDate).TotalMinutes, 30, 30.1);
-				Assert.Equal((decimal)Define.Options.Price, appointment.Price);
+				Assert.Equal(Define.Options.Price, appointment.Price);
 				window.Click("Citas", "Guardar cita");
 			}
 			using (NeedleWindow window = new NeedleWindow(folder))

@@ -144,7 +144,7 @@ namespace needle.Tests
 		{
 			Control box = dialog.Controls.Cast<Control>().First(c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList);
 			box.Text = file;
-			((Button)dialog.AcceptButton).PerformClick();
+			dialog.AcceptButton.PerformClick();
 		}
 
 		public void Dispose()

@@ -58,14 +58,14 @@ namespace needle.Tests
 			WhenShown<Settings>(s =>
 			{
 				((Define)s.Controls.OfType<PropertyGrid>().First().SelectedObject).Secure = true;
-				((Button)s.AcceptButton).PerformClick();
+				s.AcceptButton.PerformClick();
 			});
 			WhenShown<Login>(l =>
 			{
 				asked = true;
 				l.UserName = user ?? "";
 				l.Password = password ?? "";
-				((Button)(user == null ? l.CancelButton : l.AcceptButton)).PerformClick();
+				(user == null ? l.CancelButton : l.AcceptButton).PerformClick();
 			});
 			window.Click("Ayuda", "Opciones");
 			return asked;
@@ -106,7 +106,7 @@ namespace needle.Tests
 			Define.Options.Secure = true;
 			List<string> messages = new List<string>();
 			needle.UI.Controls.Flat.Windows.Forms.MessageBox.Answer = text => { messages.Add(text); return DialogResult.OK; };
-			WhenShown<Login>(l => ((Button)l.CancelButton).PerformClick());
+			WhenShown<Login>(l => l.CancelButton.PerformClick());
 			Needle form = new Needle();
 			try
 			{
@@ -168,7 +168,7 @@ namespace needle.Tests
 					press("Cambiar contraseña");
 					list.SelectedItem = "ana";
 					press("Eliminar");
-					((Button)u.CancelButton).PerformClick();
+					u.CancelButton.PerformClick();
 				});
 				window.Click("Ayuda", "Seguridad");
 

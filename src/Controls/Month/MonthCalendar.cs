@@ -347,7 +347,7 @@ namespace needle.UI.Controls.Month
 		// mcTextAlign and mcItemAlign list Near, Center and Far in StringAlignment's order.
 		private static StringAlignment Align(mcTextAlign align)
 		{
-			return (StringAlignment)(int)align;
+			return (StringAlignment)align;
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
@@ -449,7 +449,7 @@ namespace needle.UI.Controls.Month
 					using (SolidBrush brush = new SolidBrush(color))
 						g.FillEllipse(brush, box.X + 2, box.Bottom - 6, 4, 4);
 			}
-			StringAlignment align = (StringAlignment)(int)Month.DateAlign;
+			StringAlignment align = (StringAlignment)Month.DateAlign;
 			DrawText(g, day.Day.ToString(), font, color, Rectangle.Inflate(box, -1, 0), align, align);
 			if (info != null)
 				font.Dispose();
