@@ -395,7 +395,7 @@ namespace needle.UI
 
 		private void NeedlePatientsAutoComplete()
 		{
-			NeedlePatientsAutoCompleteRealase();
+			NeedlePatientsAutoCompleteRelease();
 			NeedlePatientsNameAutoCompleteRefresh(QueryPatientsNameAutoCompleteDatabase());
 		}
 

@@ -132,8 +132,8 @@ public partial class Needle : Form {
 		// The id is expected to look like "prefix:value", and only the part after the first colon
 		// is used. An id with no colon makes index [1] throw. Text after a second colon is
 		// dropped.
-		string name = id.Split(new char[] {':'})[1];
-		Appointment.Patient = NeedlePatientRefresh(NeedlePatientLookupCode(name));
+		string code = id.Split(new char[] {':'})[1];
+		Appointment.Patient = NeedlePatientRefresh(NeedlePatientLookupCode(code));
 	}
 
 	private void linkTextBoxName_ClickLinker(object sender, string id)
@@ -172,7 +172,7 @@ public partial class Needle : Form {
 	/// whose variable is not set are left as they are. Example: with TEMP=C:\Tmp, "%TEMP%\a.indb"
 	/// becomes "C:\Tmp\a.indb".
 	/// </summary>
-	private static string ReplaceEnvivonmentMatch(string sourcePath)
+	private static string ReplaceEnvironmentMatch(string sourcePath)
 	{
 		if (sourcePath.Contains("%")) {
 			foreach (Match match in Regex.Matches(sourcePath, @"%\w+%")) {
@@ -498,17 +498,17 @@ public partial class Needle : Form {
 			// The backup folder name is the database path plus ".backup". An existing folder of
 			// that name is removed before compacting.
 			string backupDirectoryName = client.ToString() + ".backup";
-			string DatabaseFileFileName = client.ToString();
+			string databaseFileName = client.ToString();
 			// The database is closed before defragmenting the file it uses.
 			NeedleClose();
 			bool compacted = true;
 			try {
 				if (System.IO.Directory.Exists(backupDirectoryName)) {
 					System.IO.Directory.Delete(backupDirectoryName);
-					Db4objects.Db4o.Defragment.Defragment.Defrag(DatabaseFileFileName);
+					Db4objects.Db4o.Defragment.Defragment.Defrag(databaseFileName);
 				}
 				else {
-					Db4objects.Db4o.Defragment.Defragment.Defrag(DatabaseFileFileName);
+					Db4objects.Db4o.Defragment.Defragment.Defrag(databaseFileName);
 				}
 			}
 			catch (Exception ex) {
@@ -517,7 +517,7 @@ public partial class Needle : Form {
 			}
 			// The file is reopened and the calendar reloaded even when the compaction step threw;
 			// success is told only when it did not.
-			NeedleOpen(DatabaseFileFileName);
+			NeedleOpen(databaseFileName);
 			NeedleAppointmentsRefresh(monthCalendarAppointment.SelectedAppointments);
 			if (compacted) {
 				NotifyText("needle", "Compactación realizada.");
@@ -528,14 +528,14 @@ public partial class Needle : Form {
 	void OnMenuButtonCalendarSync_Click(object sender, System.EventArgs e)
 	{
 		if( needle.UI.Controls.Flat.Windows.Forms.MessageBox.Show(this, "Desea sincronizar calendario?", "Confirmación", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, styleGuideNeedle) == DialogResult.Yes) {
-			string DatabaseFileFileName = client.ToString();
+			string databaseFileName = client.ToString();
 			QueryAppointmentsRelease();
 			QueryPatientsRelease();
 			NeedleAppointmentsRelease();
 			NeedlePatientsRelease();
 			// Sync closes and reopens the same file, so every list is read fresh from disk.
 			NeedleClose();
-			NeedleOpen(DatabaseFileFileName);
+			NeedleOpen(databaseFileName);
 			NeedleAppointmentsRefresh(monthCalendarAppointment.SelectedAppointments);
 			NotifyText("needle", "Sincronización realizada.");
 		}

@@ -341,28 +341,28 @@ namespace needle.UI
 
         /// <summary>
         /// Finds a patient by name. The appointment's own patient wins on a case-insensitive match;
-        /// with no appointment, the current Patient is returned whatever _id holds.
+        /// with no appointment, the current Patient is returned whatever the name.
         /// </summary>
-        private IPatient NeedlePatientLookup(string _id)
+        private IPatient NeedlePatientLookup(string name)
         {
             if (Appointment != null)
             {
                 if (Appointment.Patient != null)
                 {
-                    // Throws NullReferenceException when the linked patient has no name or _id is
-                    // null; the caller in OnAppointment_Insert catches that.
-                    if (Appointment.Patient.Name.ToLower() == _id.ToLower()) { return Appointment.Patient; }
+                    // Throws NullReferenceException when the linked patient has no name or the name given
+                    // is null; the caller in OnAppointment_Insert catches that.
+                    if (Appointment.Patient.Name.ToLower() == name.ToLower()) { return Appointment.Patient; }
                     else
                     {
                         // The query runs twice when it finds a match, once for the test and once
                         // for the value returned.
-                        if (QueryPatientDatabase(string.Empty, _id) != null) { return QueryPatientDatabase(string.Empty, _id); }
+                        if (QueryPatientDatabase(string.Empty, name) != null) { return QueryPatientDatabase(string.Empty, name); }
                         else { return null;}
                     }
                 }
                 else
                 {
-                    if (QueryPatientDatabase(string.Empty, _id) != null) { return QueryPatientDatabase(string.Empty, _id); }
+                    if (QueryPatientDatabase(string.Empty, name) != null) { return QueryPatientDatabase(string.Empty, name); }
                     else { return null; }
                 }
             }
@@ -371,7 +371,7 @@ namespace needle.UI
                 if (Patient != null) { return Patient; }
                 else
                 {
-                    if (QueryPatientDatabase(string.Empty, _id) != null) { return QueryPatientDatabase(string.Empty, _id); }
+                    if (QueryPatientDatabase(string.Empty, name) != null) { return QueryPatientDatabase(string.Empty, name); }
                     else { return null; }
                 }
             }
@@ -380,23 +380,23 @@ namespace needle.UI
         /// <summary>
         /// Finds a patient by code; the appointment's own patient wins on a case-insensitive match.
         /// </summary>
-        private IPatient NeedlePatientLookupCode(string _id)
+        private IPatient NeedlePatientLookupCode(string code)
         {
             if (Appointment != null)
             {
                 if (Appointment.Patient != null)
                 {
-                    if (string.Equals(Appointment.Patient.CODE, _id, StringComparison.CurrentCultureIgnoreCase)) { return Appointment.Patient; }
+                    if (string.Equals(Appointment.Patient.CODE, code, StringComparison.CurrentCultureIgnoreCase)) { return Appointment.Patient; }
                     else
                     {
                         // An empty name argument with a code makes the query match by code.
-                        if (QueryPatientDatabase(_id, string.Empty) != null) { return QueryPatientDatabase(_id, string.Empty); }
+                        if (QueryPatientDatabase(code, string.Empty) != null) { return QueryPatientDatabase(code, string.Empty); }
                         else { return null; }
                     }
                 }
                 else
                 {
-                    if (QueryPatientDatabase(_id, string.Empty) != null) { return QueryPatientDatabase(_id, string.Empty); }
+                    if (QueryPatientDatabase(code, string.Empty) != null) { return QueryPatientDatabase(code, string.Empty); }
                     else { return null; }
                 }
             }
@@ -405,7 +405,7 @@ namespace needle.UI
                 if (Patient != null) { return Patient; }
                 else
                 {
-                    if (QueryPatientDatabase(_id, string.Empty) != null) { return QueryPatientDatabase(_id, string.Empty); }
+                    if (QueryPatientDatabase(code, string.Empty) != null) { return QueryPatientDatabase(code, string.Empty); }
                     else { return null; }
                 }
             }
@@ -771,7 +771,7 @@ namespace needle.UI
             dayCalendarAppointments.ResetDateTimeInfo();
         }
 
-        private void NeedlePatientsAutoCompleteRealase()
+        private void NeedlePatientsAutoCompleteRelease()
         {
             promptedTextBoxPatientsSearch.AutoCompleteCustomSource = null;
             linkTextBoxName.AutoCompleteCustomSource = null;
@@ -889,7 +889,7 @@ namespace needle.UI
         /// </summary>
         string NeedleAppointmentsMessage(IList<IAppointment> list)
         {
-            string _Message = string.Empty;
+            string message = string.Empty;
             if (list != null)
             {
                 // The day is the date picker's, as for the selected days, so no open appointment
@@ -902,30 +902,30 @@ namespace needle.UI
                         // it stays general.
                         if (monthCalendarAppointment.SelectedAppointments.Count == 1)
                         {
-                            _Message = "No hay citas para hoy " + dateTimePickerCalendarDate.Value.ToString("dddd") + ", " + dateTimePickerCalendarDate.Value.Day + " de " + dateTimePickerCalendarDate.Value.ToString("MMMM") + ".";
+                            message = "No hay citas para hoy " + dateTimePickerCalendarDate.Value.ToString("dddd") + ", " + dateTimePickerCalendarDate.Value.Day + " de " + dateTimePickerCalendarDate.Value.ToString("MMMM") + ".";
                         }
-                        else { _Message = "No hay citas para hoy."; }
+                        else { message = "No hay citas para hoy."; }
                     }
                     else
                     {
                         if (monthCalendarAppointment.SelectedAppointments.Count == 1)
                         {
-                            if (Appointments.Count > 1) { _Message = Appointments.Count + " citas para hoy " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". "; }
-                            else { _Message = Appointments.Count + " citas para hoy " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". "; }
+                            if (Appointments.Count > 1) { message = Appointments.Count + " citas para hoy " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". "; }
+                            else { message = Appointments.Count + " citas para hoy " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". "; }
                         }
                         else
                         {
-                            if (Appointments.Count > 1) { _Message = Appointments.Count + " citas para hoy."; }
-                            else { _Message = Appointments.Count + " citas para hoy."; }
+                            if (Appointments.Count > 1) { message = Appointments.Count + " citas para hoy."; }
+                            else { message = Appointments.Count + " citas para hoy."; }
                         }
 
                         if (Define.Options.Locked)
                         {
                             // The unlocked query runs up to three times per message, once for each
                             // comparison and once for the count shown.
-                            if (QueryAppointmentsUnlockedDatabase().Count == 0) { _Message = _Message + "  No hay citas pendientes."; }
-                            else if (QueryAppointmentsUnlockedDatabase().Count == 1) { _Message = _Message + " " + QueryAppointmentsUnlockedDatabase().Count + " de ellas pendiente."; }
-                            else { _Message = _Message + " " + QueryAppointmentsUnlockedDatabase().Count + " de ellas pendientes."; }
+                            if (QueryAppointmentsUnlockedDatabase().Count == 0) { message = message + "  No hay citas pendientes."; }
+                            else if (QueryAppointmentsUnlockedDatabase().Count == 1) { message = message + " " + QueryAppointmentsUnlockedDatabase().Count + " de ellas pendiente."; }
+                            else { message = message + " " + QueryAppointmentsUnlockedDatabase().Count + " de ellas pendientes."; }
                         }
                     }
                 }
@@ -935,34 +935,34 @@ namespace needle.UI
                     {
                         if (monthCalendarAppointment.SelectedAppointments.Count == 1)
                         {
-                            _Message = "No hay citas el " + dateTimePickerCalendarDate.Value.ToString("dddd") + ", " + dateTimePickerCalendarDate.Value.Day + " de " + dateTimePickerCalendarDate.Value.ToString("MMMM") + ".";
+                            message = "No hay citas el " + dateTimePickerCalendarDate.Value.ToString("dddd") + ", " + dateTimePickerCalendarDate.Value.Day + " de " + dateTimePickerCalendarDate.Value.ToString("MMMM") + ".";
                         }
-                        else { _Message = "No hay citas señaladas."; }
+                        else { message = "No hay citas señaladas."; }
                     }
                     else
                     {
                         if (monthCalendarAppointment.SelectedAppointments.Count == 1)
                         {
-                            _Message = "Hay " + (Appointments.Count > 1 ? Appointments.Count + " citas para el " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". " : Appointments.Count + " cita para el " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". ");
+                            message = "Hay " + (Appointments.Count > 1 ? Appointments.Count + " citas para el " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". " : Appointments.Count + " cita para el " + dateTimePickerCalendarDate.Value.ToLongDateString() + ". ");
                         }
                         else
                         {
-                            _Message = "Hay " + (Appointments.Count > 1 ? Appointments.Count + " citas señaladas." : Appointments.Count + " cita señalada.");
+                            message = "Hay " + (Appointments.Count > 1 ? Appointments.Count + " citas señaladas." : Appointments.Count + " cita señalada.");
                         }
 
                         if (Define.Options.Locked)
                         {
-                            if (QueryAppointmentsUnlockedDatabase().Count == 0) { _Message = _Message + "  No hay citas pendientes."; }
-                            else if (QueryAppointmentsUnlockedDatabase().Count == 1) { _Message = _Message + " " + QueryAppointmentsUnlockedDatabase().Count + " de ellas pendiente."; }
-                            else { _Message = _Message + " " + QueryAppointmentsUnlockedDatabase().Count + " de ellas pendientes."; }
+                            if (QueryAppointmentsUnlockedDatabase().Count == 0) { message = message + "  No hay citas pendientes."; }
+                            else if (QueryAppointmentsUnlockedDatabase().Count == 1) { message = message + " " + QueryAppointmentsUnlockedDatabase().Count + " de ellas pendiente."; }
+                            else { message = message + " " + QueryAppointmentsUnlockedDatabase().Count + " de ellas pendientes."; }
                         }
                     }
                 }
             }
 
-            NotifyText("needle", _Message);
+            NotifyText("needle", message);
 
-            return _Message;
+            return message;
         }
         #endregion
     }

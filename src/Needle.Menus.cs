@@ -34,13 +34,13 @@ namespace needle.UI
 			// Uses the same image index, 35, as Export.
 			MenuCommand mcPatientsExcelImport = new MenuCommand("&Importar pacientes de excel..", this.imageMenuAction, 35, new EventHandler(OnMenuButtonPatientsExcelImport_Click));
 			MenuCommand mcRemoveEmpty = new MenuCommand("-");
-			MenuCommand mcCloseSelectedTabEmpty = new MenuCommand("&Cerrar paciente", new EventHandler(OnMenuButtonCloseSelectedTabPatient_Click));
+			MenuCommand mcCloseSelectedTabPatient = new MenuCommand("&Cerrar paciente", new EventHandler(OnMenuButtonCloseSelectedTabPatient_Click));
 
 			mcPatientNew.Update			+= new EventHandler(this.OnMenuButtonPatientNewUpdate);
 			mcPatientEdit.Update		+= new EventHandler(this.OnMenuButtonPatientEditUpdate);
 			mcPatientSave.Update		+= new EventHandler(this.OnMenuButtonPatientSaveUpdate);
 			mcPatientDelete.Update		+= new EventHandler(this.OnMenuButtonPatientDeleteUpdate);
-			mcCloseSelectedTabEmpty.Update	+= new EventHandler(this.OnMenuButtonPatientCloseSelectedTabUpdate);
+			mcCloseSelectedTabPatient.Update	+= new EventHandler(this.OnMenuButtonPatientCloseSelectedTabUpdate);
 			// Export is enabled only while a patient collection is loaded.
 			mcPatientsExport.Update += new EventHandler(delegate(object sender, EventArgs e)
 			{
@@ -52,7 +52,7 @@ namespace needle.UI
 			mc.MenuCommands.AddRange(new MenuCommand[]{
 				mcPatientsQuery, mcPatientesEmpty, 
 				mcPatientNew, mcPatientEdit, mcPatientSaveEmpty, mcPatientSave, mcPatientsEmpty, mcPatientDelete,
-				mcImportExportEmpty, mcPatientsImport, mcPatientsExport, mcImportExportEmpty2, mcPatientsExcelImport, mcRemoveEmpty, mcCloseSelectedTabEmpty});
+				mcImportExportEmpty, mcPatientsImport, mcPatientsExport, mcImportExportEmpty2, mcPatientsExcelImport, mcRemoveEmpty, mcCloseSelectedTabPatient});
 		}
 		protected void MenuCreateAyuda(MenuCommand mc)
 		{
@@ -61,16 +61,16 @@ namespace needle.UI
 			MenuCommand mcSecure = new MenuCommand("&Seguridad", this.imageMenuAction, 32, new EventHandler(OnMenuButtonSecure_Click));
 			MenuCommand mcSetupEmpty = new MenuCommand("-");
 			MenuCommand mcSetup = new MenuCommand("&Opciones", this.imageMenuAction, 30, new EventHandler(OnMenuButtonSetup_Click));
-			MenuCommand mcConv = new MenuCommand("&Generar...", this.imageMenuAction, 23, new EventHandler(OnMenuButtonGenerate_Click));
+			MenuCommand mcGenerate = new MenuCommand("&Generar...", this.imageMenuAction, 23, new EventHandler(OnMenuButtonGenerate_Click));
 			MenuCommand mcAboutEmpty = new MenuCommand("-");
 			MenuCommand mcAbout = new MenuCommand("&About..", new EventHandler(OnMenuButtonAbout_Click));
 
 			mcSecure.Update += new EventHandler(this.OnMenuButtonSecureUpdate);
 			// Generate shares the Secure handler, so it is enabled only when the Secure option is
 			// set.
-			mcConv.Update += new EventHandler(this.OnMenuButtonSecureUpdate);
+			mcGenerate.Update += new EventHandler(this.OnMenuButtonSecureUpdate);
 
-			mc.MenuCommands.AddRange(new MenuCommand[] { mcNeedleHelp, mcSecureEmpty, mcSecure, mcSetupEmpty, mcSetup, mcConv, mcAboutEmpty, mcAbout });
+			mc.MenuCommands.AddRange(new MenuCommand[] { mcNeedleHelp, mcSecureEmpty, mcSecure, mcSetupEmpty, mcSetup, mcGenerate, mcAboutEmpty, mcAbout });
 
 		}
 		protected void MenuCreateAdvanced(MenuCommand mc)
@@ -79,9 +79,9 @@ namespace needle.UI
 			MenuCommand mcQueryPatients = new MenuCommand("&Pacientes...", this.imageMenuAction, 16, new EventHandler(OnMenuButtonQueryPatients_Click));
 			MenuCommand mcExplorer = new MenuCommand("&Esquema...", this.imageMenuAction, 25, new EventHandler(OnMenuButtonExplorer_Click));
 			MenuCommand mcExplorerEmpty = new MenuCommand("-");
-			MenuCommand mcConvAppointments = new MenuCommand("&Generar citas...", this.imageMenuAction, 23, new EventHandler(OnMenuButtonGenerate_Click));
+			MenuCommand mcGenerateAppointments = new MenuCommand("&Generar citas...", this.imageMenuAction, 23, new EventHandler(OnMenuButtonGenerate_Click));
 
-			mc.MenuCommands.AddRange(new MenuCommand[] { mcQueryAppointments, mcQueryPatients, mcExplorer, mcExplorerEmpty, mcConvAppointments });
+			mc.MenuCommands.AddRange(new MenuCommand[] { mcQueryAppointments, mcQueryPatients, mcExplorer, mcExplorerEmpty, mcGenerateAppointments });
 		}
 
 		#region submenucreate
