@@ -9,7 +9,7 @@ using FlatTabPage = needle.UI.Controls.Flat.Windows.Forms.TabPage;
 
 namespace needle.Tests
 {
-	/// <summary>Issue 12: the Avanzado menu and the XML explorer.</summary>
+	/// <summary>The Avanzado menu and the XML explorer.</summary>
 	public class AdvancedTests
 	{
 		/// <summary>Opens Avanzado › Esquema..., opens the files in it and gives its tabs' titles and trees.</summary>

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace needle.Tests
 {
-	/// <summary>Issue 7: calendar files (start with one, open, switch, save as, compact, synchronise).</summary>
+	/// <summary>Calendar files (start with one, open, switch, save as, compact, synchronise).</summary>
 	public class CalendarFileTests
 	{
 		static readonly DateTime Day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 15);
