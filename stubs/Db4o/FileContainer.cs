@@ -68,7 +68,7 @@ namespace Db4objects.Db4o
 		/// </summary>
 		public IObjectSet Get(object template)
 		{
-			Open();
+			ThrowIfClosed();
 			Type type = template as Type ?? template.GetType();
 			List<object> found = new List<object>();
 			foreach (object candidate in stored)
@@ -86,7 +86,7 @@ namespace Db4objects.Db4o
 		/// </summary>
 		public void Set(object obj)
 		{
-			Open();
+			ThrowIfClosed();
 			if (obj == null || IndexOf(obj) >= 0)
 			{
 				return;
@@ -104,7 +104,7 @@ namespace Db4objects.Db4o
 
 		public void Delete(object obj)
 		{
-			Open();
+			ThrowIfClosed();
 			int index = IndexOf(obj);
 			if (index >= 0)
 			{
@@ -114,7 +114,7 @@ namespace Db4objects.Db4o
 
 		public IList<T> Query<T>(Predicate<T> match)
 		{
-			Open();
+			ThrowIfClosed();
 			List<T> found = new List<T>();
 			foreach (object candidate in stored.ToArray())
 			{
@@ -128,7 +128,7 @@ namespace Db4objects.Db4o
 
 		public void Commit()
 		{
-			Open();
+			ThrowIfClosed();
 			byte[] data = StoreFile.Write(stored, encrypt, password);
 			file.SetLength(0);
 			file.Write(data, 0, data.Length);
@@ -138,7 +138,7 @@ namespace Db4objects.Db4o
 
 		public void Rollback()
 		{
-			Open();
+			ThrowIfClosed();
 			stored = new List<object>(committed);
 		}
 
@@ -193,11 +193,11 @@ namespace Db4objects.Db4o
 		/// </summary>
 		public void Backup(string path)
 		{
-			Open();
+			ThrowIfClosed();
 			File.WriteAllBytes(path, StoreFile.Write(stored, encrypt, password));
 		}
 
-		void Open()
+		void ThrowIfClosed()
 		{
 			if (file == null)
 			{

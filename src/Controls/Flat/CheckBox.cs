@@ -115,7 +115,7 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			Color back = C(st => st.CheckBoxColor, ButtonColor);
+			Color back = StyleColor(st => st.CheckBoxColor, ButtonColor);
 			if (back.A > 0)
 			{
 				using (Brush b = new SolidBrush(back))
@@ -123,13 +123,13 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 					g.FillRectangle(b, ClientRectangle);
 				}
 			}
-			Color edit = !Enabled ? C(st => st.EditDisabledColor, EditDisabledColor)
-				: ReadOnly ? C(st => st.EditReadOnlyColor, EditReadOnlyColor)
-				: Focused ? C(st => st.EditFocusedColor, EditFocusedColor)
-				: C(st => st.EditColor, EditColor);
-			Color border = hot ? C(st => st.BorderHotColor, BorderHotColor) : C(st => st.BorderColor, BorderColor);
-			Color check = C(st => st.CheckColor, CheckColor);
-			Color text = Enabled ? C(st => st.TextColor, TextColor) : SystemColors.GrayText;
+			Color edit = !Enabled ? StyleColor(st => st.EditDisabledColor, EditDisabledColor)
+				: ReadOnly ? StyleColor(st => st.EditReadOnlyColor, EditReadOnlyColor)
+				: Focused ? StyleColor(st => st.EditFocusedColor, EditFocusedColor)
+				: StyleColor(st => st.EditColor, EditColor);
+			Color border = hot ? StyleColor(st => st.BorderHotColor, BorderHotColor) : StyleColor(st => st.BorderColor, BorderColor);
+			Color check = StyleColor(st => st.CheckColor, CheckColor);
+			Color text = Enabled ? StyleColor(st => st.TextColor, TextColor) : SystemColors.GrayText;
 
 			Rectangle box = new Rectangle(1, (Height - 13) / 2, 12, 12);
 			using (Brush b = new SolidBrush(edit))
@@ -162,7 +162,7 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		}
 
 		/// <summary>The Style's colour when there is a Style, otherwise the control's own.</summary>
-		private Color C(Func<StyleGuide, Color> styled, Color own)
+		private Color StyleColor(Func<StyleGuide, Color> styled, Color own)
 		{
 			return Style != null ? styled(Style) : own;
 		}

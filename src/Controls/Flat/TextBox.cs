@@ -112,7 +112,7 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 			ApplyColors();
 		}
 
-		private Color C(Func<StyleGuide, Color> styled, Color own)
+		private Color StyleColor(Func<StyleGuide, Color> styled, Color own)
 		{
 			return style != null ? styled(style) : own;
 		}
@@ -120,16 +120,16 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		/// <summary>Gives the inner box the edit colour of the current state and repaints the border.</summary>
 		private void ApplyColors()
 		{
-			Color back = !Enabled ? C(s => s.EditDisabledColor, editDisabledColor)
-				: inner.ReadOnly ? C(s => s.EditReadOnlyColor, editReadOnlyColor)
-				: inner.Focused ? C(s => s.EditFocusedColor, editFocusedColor)
-				: C(s => s.EditColor, editColor);
+			Color back = !Enabled ? StyleColor(s => s.EditDisabledColor, editDisabledColor)
+				: inner.ReadOnly ? StyleColor(s => s.EditReadOnlyColor, editReadOnlyColor)
+				: inner.Focused ? StyleColor(s => s.EditFocusedColor, editFocusedColor)
+				: StyleColor(s => s.EditColor, editColor);
 			if (back.A == 255)
 			{
 				inner.BackColor = back;
 				BackColor = back;
 			}
-			Color fore = C(s => s.TextColor, textColor);
+			Color fore = StyleColor(s => s.TextColor, textColor);
 			if (fore.A > 0)
 			{
 				inner.ForeColor = fore;
@@ -178,7 +178,7 @@ namespace needle.UI.Controls.Flat.Windows.Forms
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			Color border = hot || inner.Focused ? C(s => s.BorderHotColor, borderHotColor) : C(s => s.BorderColor, borderColor);
+			Color border = hot || inner.Focused ? StyleColor(s => s.BorderHotColor, borderHotColor) : StyleColor(s => s.BorderColor, borderColor);
 			using (Pen p = new Pen(ControlPaint.Dark(border, 0.1f)))
 			{
 				e.Graphics.DrawRectangle(p, 0, 0, Width - 1, Height - 1);
