@@ -381,34 +381,34 @@ namespace needle.UI
 
 			// The leading & marks the Alt access key for each top-level menu. The order given to
 			// AddRange below sets the order on the menu bar.
-			MenuCommand mc0 = new MenuCommand("&Consulta");
-			MenuCommand mc1 = new MenuCommand("&Citas");
-			MenuCommand mc2 = new MenuCommand("&Pacientes");
-			MenuCommand mc3 = new MenuCommand("&Avanzado");
-			MenuCommand mc4 = new MenuCommand("&Edición");
-			MenuCommand mc9 = new MenuCommand("&Ayuda");
+			MenuCommand mcCalendar = new MenuCommand("&Consulta");
+			MenuCommand mcAppointments = new MenuCommand("&Citas");
+			MenuCommand mcPatients = new MenuCommand("&Pacientes");
+			MenuCommand mcAdvanced = new MenuCommand("&Avanzado");
+			MenuCommand mcEdit = new MenuCommand("&Edición");
+			MenuCommand mcHelp = new MenuCommand("&Ayuda");
 			
 			// The Update handlers run before a menu is shown and decide whether it is enabled.
-			mc1.Update += OnMenuButtonConnectUpdate;
-			mc4.Update += OnMenuButtonConnectUpdate;
+			mcAppointments.Update += OnMenuButtonConnectUpdate;
+			mcEdit.Update += OnMenuButtonConnectUpdate;
 
 			// Add your own set of commands to the menu
 			MenuControlNeedle.MenuCommands.AddRange(new MenuCommand[]{
-				mc0, mc1, mc2, mc3, mc4, mc9});
+				mcCalendar, mcAppointments, mcPatients, mcAdvanced, mcEdit, mcHelp});
 				
 			// The submenus are filled only after their parents are in the bar, and each builder
 			// adds its items to the command it is given.
-			MenuCreateCalendar(mc0);
+			MenuCreateCalendar(mcCalendar);
 			
-			MenuCreateAppointments(mc1);
+			MenuCreateAppointments(mcAppointments);
 			
-			MenuCreatePatient(mc2);
+			MenuCreatePatient(mcPatients);
 
-			MenuCreateAdvanced(mc3);
+			MenuCreateAdvanced(mcAdvanced);
 			
-			MenuCreateEdit(mc4);
+			MenuCreateEdit(mcEdit);
 			
-			MenuCreateAyuda(mc9);
+			MenuCreateAyuda(mcHelp);
 		
 			// Configurar la posición para menu
 			MenuControlNeedle.Dock = DockStyle.Top;
