@@ -203,7 +203,7 @@ public partial class Needle : Form {
 	{
 		progressBarAppointments.Value = 0;
 		progressBarAppointments.Visible = true;
-		progressBarAppointments.Maximum = monthCalendarAppointment.SelectedAppointments.Count * Define.Options.DaysToShow + 1;;
+		progressBarAppointments.Maximum = monthCalendarAppointment.SelectedAppointments.Count * Define.Options.DaysToShow + 1;
 
 		if (monthCalendarAppointment.SelectedAppointments.Count > 0) {
 			// Each pass creates one generated appointment, with its own new patient, for every

@@ -624,14 +624,14 @@ namespace needle.UI
 				if (menuCommandTabs != null)
 				{
 					menuCommandTabs.MenuCommands.Clear();
-				};
+				}
 				// Runs nCount - 6 times and always removes at index 6, so every entry after the
 				// six fixed ones shifts down and is removed in turn. When nCount is 6 the loop
 				// body never runs and only the tab submenu is cleared.
 				for (int i = 6; i < nCount; i++)
 				{
 					mc.MenuCommands.RemoveAt(6);
-				};
+				}
 			}
 		}
 		#endregion
