@@ -252,9 +252,7 @@ namespace needle.UI
         {
             bindingListPatients = new Db4oBindingList<IPatient>(client, list);
 
-            string filter = string.Empty;
-
-            filter = "Name";
+            string filter = "Name";
             bindingListPatients.Filters.Add(filter, new Predicate<IPatient>((IPatient patient) => {
 
                 // This prefix match is case-sensitive. Empty search text matches every patient

@@ -107,10 +107,8 @@ namespace needle.UI
         		// Control de tipo tabview
         		if (typeof(TabControl) == Ctrl.GetType())
         		{
-        			// Lee al color base
-		        	Color c = Color.FromArgb(R, G, B);
 					// Invierte la ombreado
-					if (c.GetBrightness() < 0.5)
+					if (Color.FromArgb(R, G, B).GetBrightness() < 0.5)
 					{
 						// Color.FromArgb throws ArgumentException when a component leaves 0..255.
 						// For example, a base of 200 plus 76 gives 276, so the assignment is
@@ -138,9 +136,8 @@ namespace needle.UI
 						{
 							Pag = (TabPage)Ctrl.Controls[i];
 							
-							Color c0 = Color.FromArgb(R, G, B);
 							// Invierte la ombreado
-							if (c0.GetBrightness() < 0.5)
+							if (Color.FromArgb(R, G, B).GetBrightness() < 0.5)
 							{
 								// Where a catch has a body, an out-of-range offset falls back to a
 								// fixed near-white (250,250,250) on dark bases or a near-black
@@ -237,8 +234,7 @@ namespace needle.UI
 			if (typeof(TabPanel) == control.GetType())
         	{
 				// Color del texto base
-				Color c1 = Color.FromArgb(R, G, B);
-				if (c1.GetBrightness() < 0.5)
+				if (Color.FromArgb(R, G, B).GetBrightness() < 0.5)
 				{
 					try
 					{
@@ -264,8 +260,7 @@ namespace needle.UI
 	        		// Control de tipo panel con control de SubPaneles
 	        		if (typeof(TabPanel) == Ctrl.GetType())
 	        		{
-						Color c0 = Color.FromArgb(R, G, B);
-						if (c0.GetBrightness() < 0.5)
+						if (Color.FromArgb(R, G, B).GetBrightness() < 0.5)
 						{
 							try
 							{
@@ -289,8 +284,7 @@ namespace needle.UI
 	        				{
 	        					((RibbonButton)c).BackColor = Color.FromArgb(R, G, B);
 	        					((RibbonButton)c).InfoColor = Color.FromArgb(R + 16, G + 11, B + 6);
-	        					Color c2 = Color.FromArgb(R, G, B);
-								if (c2.GetBrightness() < 0.5)
+								if (Color.FromArgb(R, G, B).GetBrightness() < 0.5)
 								{
 									try
 									{
@@ -312,8 +306,7 @@ namespace needle.UI
 					// Control de los subgrupos de la pestaña
 					if (typeof(RibbonPanel) == Ctrl.GetType())
 	        		{
-						Color c3 = Color.FromArgb(R, G, B);
-						if (c3.GetBrightness() < 0.5)
+						if (Color.FromArgb(R, G, B).GetBrightness() < 0.5)
 						{
 							try
 							{
@@ -343,10 +336,9 @@ namespace needle.UI
 		{
 			
 			// Color del texto base
-			Color c1 = Color.FromArgb(R, G, B);
 			// The style guide text colour follows the same brightness rule, so text it draws
 			// matches the themed controls.
-			if (c1.GetBrightness() < 0.5)
+			if (Color.FromArgb(R, G, B).GetBrightness() < 0.5)
 			{
 				try
 				{
