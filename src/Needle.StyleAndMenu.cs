@@ -115,7 +115,7 @@ namespace needle.UI
 						// skipped and the previous ForeColor stays.
 						try
 						{// Color sin invertir
-						((TabControl)Ctrl).ForeColor = Color.FromArgb(R + 76, G + 71, B + 66);
+						Ctrl.ForeColor = Color.FromArgb(R + 76, G + 71, B + 66);
 						}catch{}
 					}
 					else
@@ -124,10 +124,10 @@ namespace needle.UI
 						// which also throws; here the error is swallowed and the colour is left
 						// unchanged.
 						try{// Color invertido
-						((TabControl)Ctrl).ForeColor = Color.FromArgb(R - 96, G - 91, B - 86);
+						Ctrl.ForeColor = Color.FromArgb(R - 96, G - 91, B - 86);
 						}catch{}
 					}
-					((TabControl)Ctrl).BackColor = Color.FromArgb(R + 4, G + 3, B + 3);
+					Ctrl.BackColor = Color.FromArgb(R + 4, G + 3, B + 3);
 					
 					// The pages of the tab control are its child controls.
 					if (Ctrl.HasChildren)
@@ -282,22 +282,22 @@ namespace needle.UI
         				{
         					if (typeof(RibbonButton) == c.GetType())
 	        				{
-	        					((RibbonButton)c).BackColor = Color.FromArgb(R, G, B);
+	        					c.BackColor = Color.FromArgb(R, G, B);
 	        					((RibbonButton)c).InfoColor = Color.FromArgb(R + 16, G + 11, B + 6);
 								if (Color.FromArgb(R, G, B).GetBrightness() < 0.5)
 								{
 									try
 									{
-									((RibbonButton)c).ForeColor = Color.FromArgb(R + 76, G + 71, B + 66);
+									c.ForeColor = Color.FromArgb(R + 76, G + 71, B + 66);
 								
-									}catch{((RibbonButton)c).ForeColor = Color.FromArgb(250, 250, 250);}
+									}catch{c.ForeColor = Color.FromArgb(250, 250, 250);}
 								}
 								else
 								{
 									try{
-									((RibbonButton)c).ForeColor = Color.FromArgb(R - 96, G - 91, B - 86);
+									c.ForeColor = Color.FromArgb(R - 96, G - 91, B - 86);
 							
-									}catch{((RibbonButton)c).ForeColor = Color.FromArgb(10, 10, 10);}
+									}catch{c.ForeColor = Color.FromArgb(10, 10, 10);}
 								}
 	        				}
 	        				
